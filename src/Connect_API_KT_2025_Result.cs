@@ -33,4 +33,47 @@ namespace KiemTraHoSoV6
     {
         public List<LichSuKT2018> dsLichSuKT2018 { get; set; }
     }
+    public class LichSuKT2018
+    {
+        public string userKT { get; set; }
+        public string TenDonViKT { get; set; }
+        public string thoiGianKT { get; set; }
+        public string thongBao { get; set; }
+        public string maLoi { get; set; }
+    }
+    /// <summary>
+    /// Kết quả tra cứu thẻ: mã kết quả ("000" = thẻ đúng), ghi chú và lịch sử KCB.
+    /// </summary>
+    public class KQTheBHYT2025
+    {
+        public string maKetQua { get; set; }
+        public string ghiChu { get; set; }
+        public List<LichSuKCB2025> dsLichSuKCB2018 { get; set; }
+
+        public class LichSuKCB2025
+        {
+            public string maHoSo { get; set; }
+            public string maCSKCB { get; set; }
+            public string tenCSKCB { get; set; }
+            public string ngayVao { get; set; }
+            public string ngayRa { get; set; }
+            public string tinhTrang { get; set; }
+            public string kqDieuTri { get; set; }
+            public string lyDoVV { get; set; }
+        }
+    }
+    /// <summary>
+    /// Thông tin thẻ do cổng trả về, so với thông tin trên HIS.
+    /// </summary>
+    public class ThongTinTheBHYT2025
+    {
+        public string hoTen { get; set; }
+        public string maThe { get; set; }
+        public string ngaySinh { get; set; }
+        public string gioiTinh { get; set; }
+        public string maDKBD { get; set; }
+        public string gtTheTu { get; set; }
+        public string gtTheDen { get; set; }
+        public string ghiChu { get; set; }
+    }
 }

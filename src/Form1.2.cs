@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Net;
+using System.Net.Http;
 using System.Net.NetworkInformation;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -424,7 +427,7 @@ public void KiemTraCuoi()
         LoadDB1ToTextbox();
         CenterControls();
         Config_Load();
-        ShowImagePopupFromUrl("https://updates.example/qrcode.png", "https://updates.example/icon_smile.png");
+        ShowImagePopupFromUrl(UpdateServer + "qrcode.png", UpdateServer + "icon_smile.png");
         // The ICD helper is created in Load, before any record can be entered. KiemTra_ICD depends
         // on it.
         _ktBenh = new KiemTraMaBenh(connectstringHIS);
@@ -437,6 +440,168 @@ public void KiemTraCuoi()
         AnTab(tabPage_ICD);
         chu_thich();
 
+    }
+
+    private static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+    // Địa chỉ máy chủ cập nhật (App.config: UpdateServer), ví dụ http://may-chu/
+    private static string UpdateServer => ConfigurationManager.AppSettings["UpdateServer"] ?? "";
+    private bool daKiemTraVersion = false;
+
+    /// <summary>
+    /// Đọc chuỗi kết nối DB1 trong App.config: server, user, mật khẩu và tên CSDL HIS.
+    /// </summary>
+    private void LoadDB1ToTextbox()
+    {
+        connectstringHIS = ConfigurationManager.ConnectionStrings["DB1"].ConnectionString;
+        SqlConnectionStringBuilder b = new SqlConnectionStringBuilder(connectstringHIS);
+        A1 = b.DataSource;
+        A2 = b.UserID;
+        A3 = b.Password;
+        textBox_data_HIS.Text = b.InitialCatalog;
+    }
+
+    private void Config_Load()
+    {
+        config.LoadConfig();
+        txt_data_giamdinh.Text = config.TenDataGiamDinh;
+        chkThieuThoiGian.Checked = config.chk_thieu_thoi_gian == 1;
+    }
+
+    private void CenterControls()
+    {
+        foreach (Label lb in new[] { label11, label12 })
+        {
+            if (lb.Parent != null)
+                lb.Left = (lb.Parent.ClientSize.Width - lb.Width) / 2;
+        }
+    }
+
+    private void AnTab(TabPage tab)
+    {
+        tabControlXemLoi.TabPages.Remove(tab);
+    }
+
+    private void HienTab(TabPage tab)
+    {
+        if (!tabControlXemLoi.TabPages.Contains(tab))
+            tabControlXemLoi.TabPages.Add(tab);
+        tabControlXemLoi.SelectedTab = tab;
+    }
+
+    private void tabControlXemLoi_MouseDown(object sender, MouseEventArgs e)
+    {
+        // Click chuột phải lên tiêu đề tab để ẩn tab đó, trừ tab "Thông tin"
+        if (e.Button != MouseButtons.Right) return;
+        for (int i = 0; i < tabControlXemLoi.TabCount; i++)
+        {
+            TabPage tab = tabControlXemLoi.TabPages[i];
+            if (tab != tabPageThongtin && tabControlXemLoi.GetTabRect(i).Contains(e.Location))
+            {
+                AnTab(tab);
+                return;
+            }
+        }
+    }
+
+    private void LoiSauThanhToanToolStripMenuItem_Click(object sender, EventArgs e) { HienTab(tabPage_SauThanhToan); }
+    private void kiemTraCheckinToolStripMenuItem_Click(object sender, EventArgs e) { HienTab(tabPage_dang_ky_the); }
+    private void locLoiTheoNgayToolStripMenuItem_Click(object sender, EventArgs e) { HienTab(tabPage_ngay); }
+    private void locLoiTheoCanBoToolStripMenuItem_Click(object sender, EventArgs e) { HienTab(tabPage_CanBo); }
+    private void locLoiTheoMayCLSToolStripMenuItem_Click(object sender, EventArgs e) { HienTab(tabPage_may); }
+    private void suaDienBienToolStripMenuItem_Click(object sender, EventArgs e) { HienTab(tabPage_DienBien); }
+    private void suaMaBenhICDToolStripMenuItem_Click(object sender, EventArgs e) { HienTab(tabPage_ICD); }
+    private void ThietLapToolStripMenuItem_Click(object sender, EventArgs e) { HienTab(tabPageThietLap); }
+
+    private void NapTienToolStripMenuItem_Click(object sender, EventArgs e)
+    {
+        ShowImagePopupFromUrl(UpdateServer + "qrcode.png", UpdateServer + "icon_smile.png");
+    }
+
+    private void chu_thich()
+    {
+        ToolTip tip = new ToolTip(components);
+        tip.SetToolTip(txt_makcb, "Nhập mã KCB (hoặc chỉ số cuối, ví dụ 2650) rồi nhấn Enter để kiểm tra hồ sơ");
+        tip.SetToolTip(checkBox_KiemTraThe, "Tự động tra cứu thông tin thẻ BHYT trên cổng giám định khi kiểm tra hồ sơ");
+        tip.SetToolTip(txt_makcb_DienBien, "Nhập mã KCB rồi nhấn Enter để xem diễn biến");
+        tip.SetToolTip(txt_makcb_ICD, "Nhập mã KCB rồi nhấn Enter để xem chẩn đoán ICD");
+    }
+
+    /// <summary>
+    /// Tải hai ảnh và hiện trong một cửa sổ nhỏ; tải lỗi thì không hiện gì.
+    /// </summary>
+    private async void ShowImagePopupFromUrl(string imageUrl, string iconUrl)
+    {
+        try
+        {
+            byte[] anh = await http.GetByteArrayAsync(imageUrl);
+            byte[] bieuTuong = await http.GetByteArrayAsync(iconUrl);
+
+            Form popup = new Form
+            {
+                Text = "Nạp tiền",
+                FormBorderStyle = FormBorderStyle.FixedToolWindow,
+                StartPosition = FormStartPosition.CenterScreen,
+                ClientSize = new Size(260, 300)
+            };
+            popup.Controls.Add(new PictureBox { Image = Image.FromStream(new MemoryStream(bieuTuong)), SizeMode = PictureBoxSizeMode.Zoom, Bounds = new Rectangle(10, 5, 32, 32) });
+            popup.Controls.Add(new PictureBox { Image = Image.FromStream(new MemoryStream(anh)), SizeMode = PictureBoxSizeMode.Zoom, Bounds = new Rectangle(10, 40, 240, 250) });
+            popup.Show(this);
+        }
+        catch (Exception)
+        {
+            // Không tải được ảnh thì bỏ qua, chương trình chạy tiếp
+        }
+    }
+
+    /// <summary>
+    /// Hỏi máy chủ cập nhật phiên bản mới nhất (một lần mỗi lần chạy); báo khi có bản mới hơn.
+    /// </summary>
+    private async Task check_verAsync()
+    {
+        if (daKiemTraVersion) return;
+        daKiemTraVersion = true;
+        try
+        {
+            string moiNhat = (await http.GetStringAsync(UpdateServer + "version?app=KiemTraHoSoV6")).Trim();
+            Version dangDung = Assembly.GetExecutingAssembly().GetName().Version;
+            if (Version.TryParse(moiNhat, out Version v) && v > dangDung)
+            {
+                MessageBox.Show("Đã có phiên bản mới " + moiNhat + " (đang dùng " + dangDung + ").\nVui lòng cập nhật chương trình.", "Cập nhật", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+        }
+        catch (Exception)
+        {
+            // Không kết nối được máy chủ cập nhật: bỏ qua
+        }
+    }
+
+    private async Task<bool> UpdateVersionOnServer(string app, string version)
+    {
+        try
+        {
+            var noiDung = new FormUrlEncodedContent(new Dictionary<string, string> { { "app", app }, { "version", version } });
+            HttpResponseMessage kq = await http.PostAsync(UpdateServer + "version", noiDung);
+            return kq.IsSuccessStatusCode;
+        }
+        catch (Exception)
+        {
+            return false;
+        }
+    }
+
+    private void label24_Click(object sender, EventArgs e)
+    {
+        MessageBox.Show(txt_ten_loai_hinh_kcb.Text, "Nội dung");
+    }
+
+    private void txt_ten_loai_hinh_kcb_MouseClick(object sender, MouseEventArgs e)
+    {
+        MessageBox.Show(txt_ten_loai_hinh_kcb.Text, "Nội dung");
+    }
+
+    private void txt_tenhtr_MouseClick(object sender, MouseEventArgs e)
+    {
+        MessageBox.Show(((TextBox)sender).Text, "Nội dung");
     }
 
 
@@ -871,6 +1036,46 @@ END;
     private void label9_Click(object sender, EventArgs e)
     {
         MessageBox.Show(txt_tenNDK.Text, "Nội dung");
+    }
+
+    private void AppendLoi(string title, RichTextBox source, RichTextBox target)
+    {
+        throw new NotImplementedException("issue #4");
+    }
+
+    private void ClearThongTinBenhNhan()
+    {
+        throw new NotImplementedException("issue #4");
+    }
+
+    private bool LoadThongTinBenhNhan(string makcb)
+    {
+        throw new NotImplementedException("issue #4");
+    }
+
+    private void LoadNoiGioiThieu(string makcb)
+    {
+        throw new NotImplementedException("issue #4");
+    }
+
+    private bool Chay_laiCheckin(string makcb, out string mota)
+    {
+        throw new NotImplementedException("issue #5");
+    }
+
+    private void txt_makk_rv_TextChanged(object sender, EventArgs e)
+    {
+        throw new NotImplementedException("issue #5");
+    }
+
+    private void txt_makkHis_TextChanged(object sender, EventArgs e)
+    {
+        throw new NotImplementedException("issue #5");
+    }
+
+    private void cbo_dang_xem_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        throw new NotImplementedException("issue #7");
     }
 }
 }

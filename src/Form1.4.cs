@@ -867,5 +867,20 @@ namespace KIemTraHoSoV6
             btn_loc_loi_all.Enabled = false;
             button_kt_cb.Enabled = false;
         }
+
+        public void mo_btn()
+        {
+            throw new NotImplementedException("issue #6");
+        }
+
+        public void dua_ra_dataGridView(string loai)
+        {
+            throw new NotImplementedException("issue #6");
+        }
+
+        public void tao_tabel_temp()
+        {
+            throw new NotImplementedException("issue #6");
+        }
     }
 }

@@ -663,5 +663,15 @@ namespace KIemTraHoSoV6
             }
             base.Dispose(disposing);
         }
+
+        private void bnt_nap_ngay_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue #6");
+        }
+
+        private void TraCuuTheBHYT()
+        {
+            throw new NotImplementedException("issue #5");
+        }
     }
 }

@@ -1,5 +1,7 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
+using KiemTraHoSoV6;
 
 namespace KIemTraHoSoV6
 {
@@ -10,5 +12,24 @@ namespace KIemTraHoSoV6
         /// </summary>
         private static byte[] IV = new byte[8] { 0x12, 0x34, 0x56, 0x78, 0x90, 0xAB, 0xCD, 0xEF };
         private static byte[] key = Array.Empty<byte>();
+
+        private IContainer components = new Container();
+        private ConfigManager config = new ConfigManager();
+        private KiemTraMaBenh _ktBenh;
+
+        // Chuỗi kết nối HIS (DB1) và CSDL giám định; A1, A2, A3 = server, user, mật khẩu của DB1
+        private string connectstringHIS = "";
+        private string connectstringgiamdinh = "";
+        private string DB_GiamDinh = "";
+        private string A1 = "", A2 = "", A3 = "";
+
+        private int so_dong = 0;
+        // 1 khi tra cứu thẻ BHYT đã xong (hoặc được bỏ qua); ThongKeLoi chờ cờ này
+        private int hoanthanhtracuu = 0;
+
+        public Form1()
+        {
+            InitializeComponent();
+        }
     }
 }

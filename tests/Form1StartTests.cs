@@ -1,0 +1,62 @@
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Xunit;
+
+namespace KiemTraHoSoV6.Tests
+{
+    public class Form1StartTests
+    {
+        [Fact]
+        public void FormOpens_HidesOptionalTabs_AndMenuShowsTabAgain()
+        {
+            using (var h = new FormHarness())
+            {
+                Assert.Equal("Xem lỗi hồ sơ KCB", h.Form.Text);
+                // Load: DB1 from App.config, the review database from config.xml
+                Assert.Equal("HIS", h.Get<TextBox>("textBox_data_HIS").Text);
+                Assert.Equal("GIAMDINH", h.Get<TextBox>("txt_data_giamdinh").Text);
+                // Shown: the portal login read from CAU_HINH in the review database
+                string user = h.Get<TextBox>("txt_user_dv").Text;
+                Assert.EndsWith("_BV", user);
+                Assert.Equal(user.Replace("_BV", ""), h.Get<TextBox>("txt_ma_cskcb").Text);
+
+                TabControl tabs = h.Get<TabControl>("tabControlXemLoi");
+                TabPage ngay = h.Get<TabPage>("tabPage_ngay");
+                foreach (string page in new[] { "tabPage_SauThanhToan", "tabPage_dang_ky_the", "tabPage_CanBo", "tabPage_may", "tabPage_ngay", "tabPage_DienBien", "tabPage_ICD" })
+                    Assert.DoesNotContain(h.Get<TabPage>(page), tabs.TabPages.Cast<TabPage>());
+
+                h.Get<ToolStripMenuItem>("locLoiTheoNgayToolStripMenuItem").PerformClick();
+                Assert.Contains(ngay, tabs.TabPages.Cast<TabPage>());
+                Assert.Same(ngay, tabs.SelectedTab);
+                Assert.Empty(h.Messages);
+                // the QR popup with the two images from the update server
+                Assert.True(h.PumpUntil(() => Application.OpenForms.Cast<Form>().Any(f => f.Text == "Nạp tiền"), 5000));
+            }
+        }
+
+        [Fact]
+        public void VersionCheck_TellsWhenTheUpdateServerHasANewerVersion()
+        {
+            using (var h = new FormHarness())
+                Assert.True(Post(h, "99.0.0.0"));
+            try
+            {
+                using (var h = new FormHarness())
+                    Assert.True(h.PumpUntil(() => h.Messages.Any(m => m.Contains("Đã có phiên bản mới 99.0.0.0")), 5000));
+            }
+            finally
+            {
+                using (var h = new FormHarness())
+                    Assert.True(Post(h, "0.0.0.1"));
+            }
+        }
+
+        static bool Post(FormHarness h, string version)
+        {
+            var task = (Task<bool>)h.Call("UpdateVersionOnServer", "KiemTraHoSoV6", version);
+            h.PumpUntil(() => task.IsCompleted, 5000);
+            return task.Result;
+        }
+    }
+}
