@@ -503,7 +503,19 @@ public void KiemTraCuoi()
         }
     }
 
-    private void LoiSauThanhToanToolStripMenuItem_Click(object sender, EventArgs e) { HienTab(tabPage_SauThanhToan); }
+    private void LoiSauThanhToanToolStripMenuItem_Click(object sender, EventArgs e)
+    {
+        HienTab(tabPage_SauThanhToan);
+        // Lọc theo khoa: DS_HS_LOI.Khoa lưu tên khoa, nên giá trị chọn là tenkk
+        if (cbo_khoa_rv.DataSource == null)
+        {
+            cbo_khoa_rv.DisplayMember = "tenkk";
+            cbo_khoa_rv.ValueMember = "tenkk";
+            cbo_khoa_rv.DataSource = LayDanhSachKhoa();
+            cbo_khoa_rv.SelectedIndex = -1;
+            cbo_khoa_rv.SelectedIndexChanged += (s, ev) => label_ten_khoa.Text = Convert.ToString(cbo_khoa_rv.SelectedValue);
+        }
+    }
     private void kiemTraCheckinToolStripMenuItem_Click(object sender, EventArgs e) { HienTab(tabPage_dang_ky_the); }
     private void locLoiTheoNgayToolStripMenuItem_Click(object sender, EventArgs e) { HienTab(tabPage_ngay); }
     private void locLoiTheoCanBoToolStripMenuItem_Click(object sender, EventArgs e) { HienTab(tabPage_CanBo); }
@@ -736,7 +748,7 @@ public void KiemTraCuoi()
             sql += " AND NGAY_RV like @thang";
             // Filters by text match on "year-month", so NGAY_RV must be stored as text in yyyy-MM
             // format for it to hit. A blank month matches every month of the year.
-            parameters.Add(new SqlParameter("@thang", "%" + cbo_nam_thanh_toan.Text + "-" + cbo_thang_xem.Text + "%"));
+            parameters.Add(new SqlParameter("@thang", "%" + comboBox1.Text + "-" + comboBox2.Text + "%"));
         }
 
         if (cbo_dang_xem.Text == "Xem theo ngày")
@@ -1075,7 +1087,24 @@ END;
 
     private void cbo_dang_xem_SelectedIndexChanged(object sender, EventArgs e)
     {
-        throw new NotImplementedException("issue #7");
+        // "Xem theo tháng": tháng (comboBox2) và năm (comboBox1) nằm đè lên ô chọn ngày
+        bool theoThang = cbo_dang_xem.Text == "Xem theo tháng";
+        comboBox2.Visible = theoThang;
+        comboBox1.Visible = theoThang;
+        dateTimePicker_ngay_log_4750.Visible = !theoThang;
+    }
+
+    /// <summary>
+    /// Danh sách khoa (dmkk) của HIS.
+    /// </summary>
+    private DataTable LayDanhSachKhoa()
+    {
+        DataTable dt = new DataTable();
+        using (SqlDataAdapter da = new SqlDataAdapter("SELECT makk, tenkk FROM dmkk ORDER BY tenkk", connectstringHIS))
+        {
+            da.Fill(dt);
+        }
+        return dt;
     }
 }
 }

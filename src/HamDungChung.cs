@@ -67,9 +67,27 @@ namespace KiemTraHoSoV6
             throw new NotImplementedException("issue #5");
         }
 
+        /// <summary>
+        /// Tên bệnh của mã ICD-10 trong danh mục dmicd10 của HIS; "" khi không có mã đó.
+        /// </summary>
         public static string GetTenBenh(string connection, string code)
         {
-            throw new NotImplementedException("issue #7");
+            try
+            {
+                using (SqlConnection conn = new SqlConnection(connection))
+                using (SqlCommand cmd = new SqlCommand("SELECT tenbenh FROM dmicd10 WHERE mabenh = @mabenh", conn))
+                {
+                    cmd.Parameters.AddWithValue("@mabenh", code.Trim());
+                    conn.Open();
+                    object kq = cmd.ExecuteScalar();
+                    return kq == null || kq == DBNull.Value ? "" : kq.ToString();
+                }
+            }
+            catch (Exception ex)
+            {
+                ShowE("Lỗi đọc danh mục ICD-10: " + ex.Message);
+                return "";
+            }
         }
     }
 }

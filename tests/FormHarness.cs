@@ -24,6 +24,8 @@ namespace KiemTraHoSoV6.Tests
         public readonly List<string> Messages = new List<string>();
         public Func<string, MessageBoxButtons, DialogResult> Answer =
             (text, buttons) => buttons == MessageBoxButtons.YesNo ? DialogResult.No : DialogResult.OK;
+        /// <summary>What the user types into an InputBox (a plain modal Form with a TextBox), then OK.</summary>
+        public string InputAnswer = "";
         readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
 
         public FormHarness()
@@ -70,6 +72,14 @@ namespace KiemTraHoSoV6.Tests
                 Messages.Add(box.Text + ": " + text);
                 var buttons = (MessageBoxButtons)box.GetType().GetField("msgbox_buttons", Members).GetValue(box);
                 box.DialogResult = Answer(text, buttons);
+            }
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType() == typeof(Form) && f.Modal).ToList())
+            {
+                TextBox input = box.Controls.OfType<TextBox>().FirstOrDefault();
+                if (input == null || box.DialogResult != DialogResult.None) continue;
+                Messages.Add(box.Text + ": [InputBox] " + InputAnswer);
+                input.Text = InputAnswer;
+                box.DialogResult = DialogResult.OK;
             }
         }
 
