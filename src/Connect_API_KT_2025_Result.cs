@@ -16,9 +16,11 @@ namespace KiemTraHoSoV6
 
     /// <summary>
     /// Shape of the login response: the tokens sit inside the nested APIKey object.
+    /// APIKey is null when the portal refuses the login (maKetQua then says why).
     /// </summary>
     public class EgwLoginResult
     {
+        public string maKetQua { get; set; }
         public APIKey APIKey { get; set; }
     }
     public class APIKey
@@ -75,5 +77,14 @@ namespace KiemTraHoSoV6
         public string gtTheTu { get; set; }
         public string gtTheDen { get; set; }
         public string ghiChu { get; set; }
+    }
+    /// <summary>
+    /// Trả lời lệnh check-in: mã kết quả ("000" = cổng đã nhận), mã giao dịch và thông báo.
+    /// </summary>
+    public class KQCheckin
+    {
+        public string maKetQua { get; set; }
+        public string maGiaoDich { get; set; }
+        public string thongBao { get; set; }
     }
 }

@@ -13,6 +13,7 @@ using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using KiemTraHoSoV6;
+using Newtonsoft.Json;
 
 namespace KIemTraHoSoV6
 {
@@ -1058,19 +1059,107 @@ END;
         throw new NotImplementedException("issue #4");
     }
 
+    /// <summary>
+    /// Gửi lại check-in của hồ sơ lên cổng giám định từ thông tin đăng ký và thẻ trên HIS; cổng nhận
+    /// thì lưu mã giao dịch vào XML_LIST (LOAI_HS = 'CHECKIN'). mota: thông báo của cổng hoặc lý do lỗi.
+    /// </summary>
     private bool Chay_laiCheckin(string makcb, out string mota)
     {
-        throw new NotImplementedException("issue #5");
+        try
+        {
+            string sql = @"SELECT a.hoten, a.ngaysinh, a.phai, a.ngaydk, b.manoidk,
+                    CONCAT(b.mathe, b.maql, b.matinh, b.maquan, b.thutu) AS sothebhyt
+                FROM dangky a
+                JOIN dangkythebhyt b ON a.makcb = b.makcb
+                WHERE a.makcb = @makcb";
+            DataTable dt = new DataTable();
+            using (SqlConnection conn = new SqlConnection(connectstringHIS))
+            using (SqlDataAdapter da = new SqlDataAdapter(sql, conn))
+            {
+                da.SelectCommand.Parameters.AddWithValue("@makcb", makcb);
+                da.Fill(dt);
+            }
+            if (dt.Rows.Count == 0)
+            {
+                mota = "Không có thông tin đăng ký thẻ BHYT của hồ sơ " + makcb;
+                return false;
+            }
+
+            DataRow r = dt.Rows[0];
+            var noiDung = new
+            {
+                maLK = makcb,
+                maThe = r["sothebhyt"].ToString(),
+                hoTen = r["hoten"].ToString(),
+                ngaySinh = r["ngaysinh"] == DBNull.Value ? "" : ((DateTime)r["ngaysinh"]).ToString("dd/MM/yyyy"),
+                gioiTinh = r["phai"].ToString(),
+                maCSKCB = txt_ma_cskcb.Text,
+                maDKBD = r["manoidk"].ToString(),
+                ngayVao = ((DateTime)r["ngaydk"]).ToString("yyyyMMddHHmm")
+            };
+            string user = txt_user_dv.Text.Trim(), matKhau = txt_password_dv.Text.Trim();
+            // The caller loops over the grid and needs the answer now, so the portal calls run on a
+            // worker thread and this one waits for them.
+            KQCheckin kq = JsonConvert.DeserializeObject<KQCheckin>(Task.Run(async () =>
+                await GuiCongGiamDinh("api/egw/checkin" + await DangNhapCong(user, matKhau), noiDung)).GetAwaiter().GetResult());
+
+            if (kq?.maKetQua != "000")
+            {
+                mota = "Cổng không nhận check-in: " + kq?.maKetQua + " - " + kq?.thongBao;
+                return false;
+            }
+
+            using (SqlConnection conn = new SqlConnection(connectstringgiamdinh))
+            using (SqlCommand cmd = new SqlCommand("INSERT INTO XML_LIST (MA_LK, LOAI_HS, maGiaoDich) VALUES (@makcb, 'CHECKIN', @maGiaoDich)", conn))
+            {
+                cmd.Parameters.AddWithValue("@makcb", makcb);
+                cmd.Parameters.AddWithValue("@maGiaoDich", kq.maGiaoDich);
+                conn.Open();
+                cmd.ExecuteNonQuery();
+            }
+            mota = kq.thongBao + " - Mã giao dịch " + kq.maGiaoDich;
+            return true;
+        }
+        catch (Exception ex)
+        {
+            mota = "Lỗi gửi lại check-in: " + ex.GetBaseException().Message;
+            return false;
+        }
     }
 
     private void txt_makk_rv_TextChanged(object sender, EventArgs e)
     {
-        throw new NotImplementedException("issue #5");
+        txt_makkHis.Text = txt_makk_rv.Text;
     }
 
+    /// <summary>
+    /// Cán bộ tra cứu thẻ của khoa (DM_Nhan_Vien.CB_TRA_CUU_THE = 1); khoa không có thì để trống.
+    /// </summary>
     private void txt_makkHis_TextChanged(object sender, EventArgs e)
     {
-        throw new NotImplementedException("issue #5");
+        txt_hoTen_CB.Text = "";
+        txt_so_CCCD_CB.Text = "";
+        try
+        {
+            using (SqlConnection conn = new SqlConnection(connectstringgiamdinh))
+            using (SqlCommand cmd = new SqlCommand("SELECT TOP 1 HO_TEN, SO_CCCD FROM DM_Nhan_Vien WHERE MA_KHOA = @makk AND CB_TRA_CUU_THE = 1 ORDER BY ID", conn))
+            {
+                cmd.Parameters.AddWithValue("@makk", txt_makkHis.Text.Trim());
+                conn.Open();
+                using (SqlDataReader rd = cmd.ExecuteReader())
+                {
+                    if (rd.Read())
+                    {
+                        txt_hoTen_CB.Text = rd["HO_TEN"].ToString();
+                        txt_so_CCCD_CB.Text = rd["SO_CCCD"].ToString();
+                    }
+                }
+            }
+        }
+        catch (Exception ex)
+        {
+            HamDungChung.ShowE("Lỗi lấy cán bộ tra cứu thẻ của khoa " + txt_makkHis.Text + ": " + ex.Message);
+        }
     }
 
     private void cbo_dang_xem_SelectedIndexChanged(object sender, EventArgs e)

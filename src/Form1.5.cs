@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using System.Globalization;
@@ -7,7 +8,10 @@ using System.IO.Compression;
 using System.Net.Http;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
+using System.Security.Cryptography;
 using System.Security.Policy;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using KiemTraHoSoV6;
@@ -624,31 +628,31 @@ namespace KIemTraHoSoV6
             // Only the name is compared ignoring case. All other fields must match the HIS text
             // exactly.
             if (hoTen.ToUpper() != txt_hoten.Text.ToUpper())
-                richTextBox_LOI_THE_BHYT.Text += "Sai họ tên. HIS=[" + txt_hoten.Text + "], BH=[" + hoTen + "]";
+                richTextBox_LOI_THE_BHYT.Text += "Sai họ tên. HIS=[" + txt_hoten.Text + "], BH=[" + hoTen + "]\r\n";
 
             string maThe = data.maThe;
             if (maThe != txt_mathe.Text)
-                richTextBox_LOI_THE_BHYT.Text += "Sai mã thẻ. HIS=[" + txt_mathe.Text + "], BH=[" + maThe + "]";
+                richTextBox_LOI_THE_BHYT.Text += "Sai mã thẻ. HIS=[" + txt_mathe.Text + "], BH=[" + maThe + "]\r\n";
 
             string ngaySinh = data.ngaySinh;
             if (ngaySinh != txt_namsinh.Text)
-                richTextBox_LOI_THE_BHYT.Text += "Sai ngày sinh. HIS=[" + txt_namsinh.Text + "], BH=[" + ngaySinh + "]";
+                richTextBox_LOI_THE_BHYT.Text += "Sai ngày sinh. HIS=[" + txt_namsinh.Text + "], BH=[" + ngaySinh + "]\r\n";
 
             string gioiTinh = data.gioiTinh;
             if (gioiTinh != txt_phai.Text)
-                richTextBox_LOI_THE_BHYT.Text += "Sai giới tính. HIS=[" + txt_phai.Text + "], BH=[" + gioiTinh + "]";
+                richTextBox_LOI_THE_BHYT.Text += "Sai giới tính. HIS=[" + txt_phai.Text + "], BH=[" + gioiTinh + "]\r\n";
 
             string maDKBD = data.maDKBD;
             if (maDKBD != txt_noi_dk.Text)
-                richTextBox_LOI_THE_BHYT.Text += "Sai nơi KCB ban đầu. HIS=[" + txt_noi_dk.Text + "], BH=[" + maDKBD + "]";
+                richTextBox_LOI_THE_BHYT.Text += "Sai nơi KCB ban đầu. HIS=[" + txt_noi_dk.Text + "], BH=[" + maDKBD + "]\r\n";
 
             string gtTheTu = data.gtTheTu;
             if (gtTheTu != txt_hanthetu.Text)
-                richTextBox_LOI_THE_BHYT.Text += "Sai hạn thẻ từ. HIS=[" + txt_hanthetu.Text + "], BH=[" + gtTheTu + "]";
+                richTextBox_LOI_THE_BHYT.Text += "Sai hạn thẻ từ. HIS=[" + txt_hanthetu.Text + "], BH=[" + gtTheTu + "]\r\n";
 
             string gtTheDen = data.gtTheDen;
             if (gtTheDen != txt_hantheden.Text)
-                richTextBox_LOI_THE_BHYT.Text += "Sai hạn thẻ đến. HIS=[" + txt_hantheden.Text + "], BH=[" + gtTheDen + "]";
+                richTextBox_LOI_THE_BHYT.Text += "Sai hạn thẻ đến. HIS=[" + txt_hantheden.Text + "], BH=[" + gtTheDen + "]\r\n";
 
             txt_thongtin.Text = data.ghiChu;
 
@@ -669,9 +673,84 @@ namespace KIemTraHoSoV6
             throw new NotImplementedException("issue #6");
         }
 
-        private void TraCuuTheBHYT()
+        // Địa chỉ cổng giám định BHYT (App.config: CongGiamDinh), ví dụ http://cong-giam-dinh/
+        private string CongGiamDinh = ConfigurationManager.AppSettings["CongGiamDinh"] ?? "";
+
+        /// <summary>
+        /// Tra cứu thẻ trên cổng giám định: so thông tin thẻ, nạp lịch sử KCB và lịch sử kiểm tra,
+        /// kiểm tra trùng đợt điều trị. Chạy không chặn giao diện; ThongKeLoi chờ hoanthanhtracuu = 1,
+        /// nên mọi lỗi chỉ ghi vào ô lỗi thẻ rồi vẫn đặt cờ.
+        /// </summary>
+        private async void TraCuuTheBHYT()
         {
-            throw new NotImplementedException("issue #5");
+            hoanthanhtracuu = 0;
+            richTextBox_LOI_THE_BHYT.Clear();
+            txt_thongtin.Clear();
+            dgv_lskcb.Rows.Clear();
+            dgv_lskiemtra.Rows.Clear();
+            dgv_trung_dot.Rows.Clear();
+            dgv_dang_kcb.Rows.Clear();
+            try
+            {
+                string token = await DangNhapCong(txt_user_dv.Text.Trim(), txt_password_dv.Text.Trim());
+                string json = await GuiCongGiamDinh("api/egw/KQNhanLichSuKCB2024" + token, new
+                {
+                    maThe = txt_mathe.Text.Trim(),
+                    hoTen = txt_hoten.Text.Trim(),
+                    ngaySinh = txt_namsinh.Text.Trim(),
+                    hoTenCb = txt_hoTen_CB.Text.Trim(),
+                    cccdCb = txt_so_CCCD_CB.Text.Trim()
+                });
+
+                KiemTraThongTinThe(json);
+
+                List<KQTheBHYT2025.LichSuKCB2025> dsKCB = JsonConvert.DeserializeObject<KQTheBHYT2025>(json).dsLichSuKCB2018 ?? new List<KQTheBHYT2025.LichSuKCB2025>();
+                foreach (var x in dsKCB)
+                    dgv_lskcb.Rows.Add(x.maHoSo, x.maCSKCB, x.tenCSKCB, x.ngayVao, x.ngayRa, x.tinhTrang, x.kqDieuTri, x.lyDoVV);
+
+                foreach (var x in JsonConvert.DeserializeObject<RootKT2018>(json).dsLichSuKT2018 ?? new List<LichSuKT2018>())
+                    dgv_lskiemtra.Rows.Add(x.userKT, x.TenDonViKT, x.thoiGianKT, x.thongBao, x.maLoi);
+
+                // Hồ sơ chưa ra viện (không có ngày ra) được tính đến hiện tại.
+                string ngayRa = DateTime.TryParse(txt_ngay_rv.Text, out DateTime rv) ? rv.ToString("yyyyMMddHHmm") : "";
+                KiemTraTrungDotDieuTri(DateTime.Parse(txt_ngay_dk.Text).ToString("yyyyMMddHHmm"), ngayRa, txt_ma_cskcb.Text, dsKCB);
+            }
+            catch (Exception ex)
+            {
+                richTextBox_LOI_THE_BHYT.AppendText("Lỗi tra cứu thẻ BHYT trên cổng giám định: " + ex.GetBaseException().Message + "\r\n");
+            }
+            hoanthanhtracuu = 1;
+        }
+
+        /// <summary>
+        /// Đăng nhập cổng giám định (mật khẩu gửi dạng MD5); trả về chuỗi tham số token cho các lệnh sau.
+        /// </summary>
+        private async Task<string> DangNhapCong(string user, string matKhau)
+        {
+            string md5;
+            using (MD5 m = MD5.Create())
+                md5 = BitConverter.ToString(m.ComputeHash(Encoding.UTF8.GetBytes(matKhau))).Replace("-", "").ToLower();
+
+            EgwLoginResult dn = JsonConvert.DeserializeObject<EgwLoginResult>(
+                await GuiCongGiamDinh("api/token/take", new { username = user, password = md5 }));
+            if (dn?.APIKey == null)
+                throw new Exception("Đăng nhập cổng không thành công (" + user + "): " + dn?.maKetQua + " " + HamDungChung.GetLoiTraCuu(dn?.maKetQua));
+
+            return "?token=" + Uri.EscapeDataString(dn.APIKey.access_token) + "&id_token=" + Uri.EscapeDataString(dn.APIKey.id_token)
+                + "&username=" + Uri.EscapeDataString(user) + "&password=" + md5;
+        }
+
+        /// <summary>
+        /// Gửi nội dung dạng JSON lên cổng giám định và trả về JSON cổng trả lời.
+        /// </summary>
+        private async Task<string> GuiCongGiamDinh(string duongDan, object noiDung)
+        {
+            StringContent body = new StringContent(JsonConvert.SerializeObject(noiDung), Encoding.UTF8, "application/json");
+            HttpResponseMessage kq = await http.PostAsync(CongGiamDinh + duongDan, body);
+            string json = await kq.Content.ReadAsStringAsync();
+            if (!kq.IsSuccessStatusCode)
+                throw new Exception("Cổng giám định trả lỗi " + (int)kq.StatusCode + ": " + json);
+            return json;
         }
     }
 }

@@ -62,9 +62,41 @@ namespace KiemTraHoSoV6
             throw new NotImplementedException("issue #4");
         }
 
+        /// <summary>
+        /// Ý nghĩa mã kết quả tra cứu thẻ của cổng giám định BHYT; "" khi mã không có trong danh sách.
+        /// </summary>
         public static string GetLoiTraCuu(string code)
         {
-            throw new NotImplementedException("issue #5");
+            switch (code)
+            {
+                case "000": return "Thông tin thẻ chính xác";
+                case "001": return "Thẻ do BHXH Bộ Quốc phòng quản lý, đề nghị kiểm tra thẻ và thông tin giấy tờ tùy thân";
+                case "002": return "Thẻ do BHXH Bộ Công an quản lý, đề nghị kiểm tra thẻ và thông tin giấy tờ tùy thân";
+                case "003": return "Thẻ cũ hết giá trị sử dụng, được cấp thẻ mới";
+                case "004": return "Thẻ cũ còn giá trị sử dụng, được cấp thẻ mới";
+                case "010": return "Thẻ hết giá trị sử dụng";
+                case "050": return "Không thấy thông tin thẻ BHYT";
+                case "051": return "Mã thẻ không đúng";
+                case "052": return "Mã tỉnh cấp thẻ (ký tự thứ 4, 5 của mã thẻ) không đúng";
+                case "053": return "Mã quyền lợi thẻ (ký tự thứ 3 của mã thẻ) không đúng";
+                case "060": return "Thẻ sai họ tên";
+                case "061": return "Thẻ sai họ tên (đúng ký tự đầu)";
+                case "070": return "Thẻ sai ngày sinh";
+                case "080": return "Thẻ sai giới tính";
+                case "090": return "Thẻ sai nơi đăng ký KCB ban đầu";
+                case "100": return "Lỗi khi lấy dữ liệu sổ thẻ";
+                case "101": return "Lỗi server";
+                case "110": return "Thẻ đã thu hồi";
+                case "120": return "Thẻ đã báo giảm";
+                case "121": return "Thẻ đã báo giảm. Giảm chuyển ngoại tỉnh";
+                case "122": return "Thẻ đã báo giảm. Giảm chuyển nội tỉnh";
+                case "123": return "Thẻ đã báo giảm. Thu hồi do tăng lại cùng đơn vị";
+                case "124": return "Thẻ đã báo giảm. Ngừng tham gia";
+                case "130": return "Trẻ em không xuất trình thẻ";
+                case "205": return "Lỗi sai định dạng tham số";
+                case "401": return "Lỗi xác thực tài khoản";
+                default: return "";
+            }
         }
 
         public static string GetTenBenh(string connection, string code)

@@ -1,13 +1,14 @@
 #!/usr/bin/env bash
 # Starts the stand-ins (see README) that are not running yet:
-#   SQL Server (stubs/sqlserver, PostgreSQL behind it) and the update server (stubs/updateserver).
+#   SQL Server (stubs/sqlserver, PostgreSQL behind it), the update server (stubs/updateserver) and the
+#   insurance portal (stubs/portal).
 # With --test: the test ports from tests/App.config, fresh sample databases and fresh stand-in data.
 set -euo pipefail
 cd "$(dirname "$0")"
 if [ "${1:-}" = "--test" ]; then
-  SQL=14331 PGDB=kiemtra_test UPDATE=18090 FRESH=1
+  SQL=14331 PGDB=kiemtra_test UPDATE=18090 PORTAL=18091 FRESH=1
 else
-  SQL=14330 PGDB=kiemtra UPDATE=18080 FRESH=
+  SQL=14330 PGDB=kiemtra UPDATE=18080 PORTAL=18081 FRESH=
 fi
 
 listening() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
@@ -27,3 +28,4 @@ start_http() {
 
 sqlserver/start.sh "$SQL" "$PGDB" ${FRESH:+--reset}
 start_http updateserver "$UPDATE" python3 updateserver/server.py "$UPDATE" "/tmp/kiemtra-updateserver-$UPDATE.json"
+start_http portal "$PORTAL" python3 portal/server.py "$PORTAL" "/tmp/kiemtra-portal-$PORTAL.json"
