@@ -1038,24 +1038,117 @@ END;
         MessageBox.Show(txt_tenNDK.Text, "Nội dung");
     }
 
+    /// <summary>
+    /// Phần tổng hợp của ThongKeLoi: khi ô nguồn có nội dung, thêm tiêu đề và nội dung đó vào ô đích.
+    /// </summary>
     private void AppendLoi(string title, RichTextBox source, RichTextBox target)
     {
-        throw new NotImplementedException("issue #4");
+        if (string.IsNullOrWhiteSpace(source.Text)) return;
+
+        target.AppendText("===== " + title + " =====\r\n" + source.Text.Trim() + "\r\n\r\n");
     }
 
+    /// <summary>
+    /// Xoá thông tin bệnh nhân, các ô lỗi và các lưới của hồ sơ trước; ThongKeLoi chờ tra cứu thẻ lại từ đầu.
+    /// </summary>
     private void ClearThongTinBenhNhan()
     {
-        throw new NotImplementedException("issue #4");
+        foreach (TextBox txt in new[] { txt_hoten, txt_namsinh, txt_phai, txt_mathe, txt_hanthetu, txt_hantheden, txt_iddoithuongkcb, txt_doituong,
+            txt_noi_dk, txt_tenNDK, txt_maQuocTich, txt_tenQuocTich, txt_diachi, txt_ngay_dk, txt_mangt, txt_tenngt, txt_mahtr, txt_tenhtr,
+            txt_makqdt, txt_tenkqdt, txt_makk_rv, txt_tenkk_rv, txt_ma_loai_hinh_kcb, txt_ten_loai_hinh_kcb, txt_ngay_rv, txt_so_ngay_dt,
+            txt_chan_doan, txt_ten_bs_kham, txt_ma_bs_kham, txt_ngay_bd_kham, txt_ngayKeDon })
+            txt.Clear();
+
+        foreach (RichTextBox rtb in new[] { richTextBox_loi, richTextBox_loi_dang_ky, richTextBox_loi_thuoc, richTextBox_loi_vattu, richTextBox_loi_cdha,
+            richTextBox_loi_tdcn, richTextBox_loi_pttt, richTextBox_loi_xn, richTextBox_dong_thoi, richTextBox_loi_giuong, richTextBox_ra_vien,
+            richTextBox_loi_kham_benh, richTextBox_LOI_THE_BHYT, txt_thongtin })
+            rtb.Clear();
+
+        // Bound grids drop their source; the card lookup's grids keep their columns and lose their rows.
+        foreach (DataGridView dgv in new[] { dataGridView_Thuoc, dataGridView_Vattu, dataGridViewXetNghiem, dataGridView_CDHA, dataGridView_TDCN,
+            dataGridView_PTTT, dataGridView_Giuong, dataGridView_kham, dataGridView_All, dataGridView_GiuongKe, dataGridView_ravien,
+            dataGridView_chuyen_vien, dataGridView_cong_om, dataGridView_hen_kham, dataGridView_trich_sao, dgv_lskcb, dgv_trung_dot, dgv_dang_kcb, dgv_lskiemtra })
+        {
+            dgv.DataSource = null;
+            dgv.Rows.Clear();
+        }
+
+        hoanthanhtracuu = 0;
     }
 
+    /// <summary>
+    /// Điền thông tin bệnh nhân (đăng ký, thẻ BHYT và các danh mục) rồi nạp dữ liệu ra viện; false khi không tìm thấy mã KCB.
+    /// Ngày dạng dd/MM/yyyy và phái "Nam"/"Nữ", như tra cứu thẻ BHYT so sánh.
+    /// </summary>
     private bool LoadThongTinBenhNhan(string makcb)
     {
-        throw new NotImplementedException("issue #4");
+        string sql = @"
+            SELECT a.hoten, a.ngaysinh, a.phai, a.diachi, a.maquoctich, q.tenquoctich, a.madoituong, d.tendoituong, a.ngaydk,
+                   CONCAT(b.mathe, b.maql, b.matinh, b.maquan, b.thutu) AS sothebhyt, b.hanthetu, b.hantheden, b.manoidk, c.tencskcb
+            FROM dangky a
+            LEFT JOIN dangkythebhyt b ON b.makcb = a.makcb
+            LEFT JOIN dmdoituong d ON d.madoituong = a.madoituong
+            LEFT JOIN dmquoctich q ON q.maquoctich = a.maquoctich
+            LEFT JOIN dmcskcb c ON c.macskcb = b.manoidk
+            WHERE a.makcb = @makcb";
+
+        DataTable dt = new DataTable();
+        using (SqlConnection conn = new SqlConnection(connectstringHIS))
+        using (SqlDataAdapter da = new SqlDataAdapter(sql, conn))
+        {
+            da.SelectCommand.Parameters.AddWithValue("@makcb", makcb);
+            da.Fill(dt);
+        }
+
+        if (dt.Rows.Count == 0) return false;
+
+        DataRow r = dt.Rows[0];
+        txt_hoten.Text = r["hoten"].ToString();
+        txt_namsinh.Text = NgayDMY(r["ngaysinh"]);
+        txt_phai.Text = r["phai"].ToString().Trim();
+        txt_mathe.Text = r["sothebhyt"].ToString();
+        txt_hanthetu.Text = NgayDMY(r["hanthetu"]);
+        txt_hantheden.Text = NgayDMY(r["hantheden"]);
+        txt_iddoithuongkcb.Text = r["madoituong"].ToString();
+        txt_doituong.Text = r["tendoituong"].ToString();
+        txt_noi_dk.Text = r["manoidk"].ToString();
+        txt_tenNDK.Text = r["tencskcb"].ToString();
+        txt_maQuocTich.Text = r["maquoctich"].ToString();
+        txt_tenQuocTich.Text = r["tenquoctich"].ToString();
+        txt_diachi.Text = r["diachi"].ToString();
+        txt_ngay_dk.Text = Convert.ToDateTime(r["ngaydk"]).ToString("dd/MM/yyyy HH:mm");
+
+        // The discharge, transfer, sick-leave and follow-up data must be loaded before the checks.
+        Load_RaVien();
+        return true;
     }
 
+    private static string NgayDMY(object ngay)
+    {
+        return ngay == DBNull.Value ? "" : Convert.ToDateTime(ngay).ToString("dd/MM/yyyy");
+    }
+
+    /// <summary>
+    /// Nơi giới thiệu của lần đăng ký (mã và tên cơ sở KCB).
+    /// </summary>
     private void LoadNoiGioiThieu(string makcb)
     {
-        throw new NotImplementedException("issue #4");
+        string sql = @"SELECT a.manoigioithieu, c.tencskcb FROM dangky a LEFT JOIN dmcskcb c ON c.macskcb = a.manoigioithieu WHERE a.makcb = @makcb";
+
+        using (SqlConnection conn = new SqlConnection(connectstringHIS))
+        using (SqlCommand cmd = new SqlCommand(sql, conn))
+        {
+            cmd.Parameters.AddWithValue("@makcb", makcb);
+            conn.Open();
+            using (SqlDataReader rd = cmd.ExecuteReader())
+            {
+                if (rd.Read())
+                {
+                    txt_mangt.Text = rd["manoigioithieu"].ToString();
+                    txt_tenngt.Text = rd["tencskcb"].ToString();
+                }
+            }
+        }
     }
 
     private bool Chay_laiCheckin(string makcb, out string mota)
