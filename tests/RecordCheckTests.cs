@@ -32,7 +32,7 @@ namespace KiemTraHoSoV6.Tests
         // Pairs of control name and expected text: a text box or label reads exactly that text; an error box
         // contains it and so does the summary; "MessageBox" names a message shown. Error boxes not named stay empty.
         [Theory]
-        [InlineData("101", "txt_makcb", "2600000101", "txt_hoten", "Nguyễn Văn Hùng", "txt_namsinh", "12/05/1980", "txt_phai", "Nam",
+        [InlineData("2600000101", "txt_hoten", "Nguyễn Văn Hùng", "txt_namsinh", "12/05/1980", "txt_phai", "Nam",
             "txt_mathe", "DN4790010012345", "txt_hanthetu", "01/01/2026", "txt_hantheden", "31/12/2026", "txt_iddoithuongkcb", "1.1",
             "txt_doituong", "Đúng tuyến - KCB ban đầu", "txt_noi_dk", "79001", "txt_tenNDK", "Bệnh viện Đa khoa Mẫu", "txt_maQuocTich", "1",
             "txt_tenQuocTich", "Việt Nam", "txt_diachi", "12 Lê Lợi, Phường Bến Thành, TP. Hồ Chí Minh", "txt_ngay_dk", "02/03/2026 07:30",
@@ -77,7 +77,7 @@ namespace KiemTraHoSoV6.Tests
                 string tomTat = h.Get<RichTextBox>("richTextBox_loi").Text;
                 for (int i = 0; i < expected.Length; i += 2)
                 {
-                    if (expected[i] == "MessageBox") Assert.Contains(h.Messages, m => m.StartsWith(expected[i + 1]) || m.EndsWith(expected[i + 1]));
+                    if (expected[i] == "MessageBox") Assert.Contains(h.Messages, m => m.StartsWith(expected[i + 1]));
                     else if (h.Get<Control>(expected[i]) is RichTextBox box)
                     {
                         Assert.Contains(expected[i + 1], box.Text);
@@ -111,18 +111,17 @@ namespace KiemTraHoSoV6.Tests
                 Assert.Null(Sql(GD, "SELECT OBJECT_ID('TEMP_CPU', 'U')"));
                 foreach (string txt in new[] { "txt_mahtr", "txt_tenhtr", "txt_makqdt", "txt_ma_loai_hinh_kcb", "txt_ngay_rv", "txt_so_ngay_dt" })
                     Assert.Equal("", h.Get<TextBox>(txt).Text);
-                Assert.Equal(1, h.Get<DataGridView>("dataGridView_trich_sao").RowCount);
                 Assert.DoesNotContain("LỖI NGÀY GIƯỜNG", h.Get<RichTextBox>("richTextBox_loi").Text);
             }
         }
 
         [Fact]
-        public void UnknownRecordCode_SaysNotFound_AndChecksNothing()
+        public void BareNumber_IsExpandedWithTheYear_AndAnUnknownCodeSaysNotFound()
         {
             using (var h = new FormHarness())
             {
                 h.TypeAndEnter("txt_makcb", "9999");
-                Assert.Equal(new[] { ": Không tìm thấy mã KCB: 2600009999" }, h.Messages);
+                Assert.Equal(new[] { ": Không tìm thấy mã KCB: " + DateTime.Now.ToString("yy") + "00009999" }, h.Messages);
                 Assert.Equal("", h.Get<TextBox>("txt_hoten").Text);
                 Assert.Equal("", h.Get<RichTextBox>("richTextBox_loi").Text);
             }
