@@ -17,35 +17,16 @@ namespace KiemTraHoSoV6.Tests
         static readonly string His = ConfigurationManager.ConnectionStrings["DB1"].ConnectionString;
 
         /// <summary>
-        /// Fills the record's boxes from the sample patient as LoadThongTinBenhNhan and Load_RaVien (issue 4)
-        /// will; once they exist this becomes h.TypeAndEnter("txt_makcb", makcb) with checkBox_KiemTraThe ticked.
+        /// Types the record code and Enter with "Kiểm tra thông tin thẻ" ticked, as the user does, and waits
+        /// for the lookup and ThongKeLoi's summary.
         /// </summary>
-        static void NapHoSo(FormHarness h, string makcb)
-        {
-            string[] boxes = { "txt_hoten", "txt_namsinh", "txt_phai", "txt_mathe", "txt_hanthetu", "txt_hantheden", "txt_noi_dk", "txt_ngay_dk", "txt_ngay_rv", "txt_makk_rv" };
-            using (var conn = new SqlConnection(His))
-            using (var cmd = new SqlCommand(@"SELECT a.hoten, a.ngaysinh, a.phai, CONCAT(b.mathe, b.maql, b.matinh, b.maquan, b.thutu) AS sothe,
-                    b.hanthetu, b.hantheden, b.manoidk, a.ngaydk, r.ngay, r.makk
-                FROM dangky a JOIN dangkythebhyt b ON a.makcb = b.makcb JOIN dangkyravien r ON r.makcb = a.makcb WHERE a.makcb = @makcb", conn))
-            {
-                cmd.Parameters.AddWithValue("@makcb", makcb);
-                conn.Open();
-                using (var rd = cmd.ExecuteReader())
-                {
-                    Assert.True(rd.Read());
-                    for (int i = 0; i < boxes.Length; i++)
-                        h.Get<TextBox>(boxes[i]).Text = rd[i] is DateTime d ? (i >= 7 ? d.ToString() : d.ToString("dd/MM/yyyy")) : rd[i].ToString();
-                }
-            }
-        }
-
         static FormHarness TraCuu(string makcb, Action<FormHarness> truoc = null)
         {
             var h = new FormHarness();
-            NapHoSo(h, makcb);
             truoc?.Invoke(h);
-            h.Call("TraCuuTheBHYT");
-            Assert.True(h.PumpUntil(() => h.Get<int>("hoanthanhtracuu") == 1, 15000));
+            h.Get<CheckBox>("checkBox_KiemTraThe").Checked = true;
+            h.TypeAndEnter("txt_makcb", makcb);
+            Assert.True(h.PumpUntil(() => h.Get<int>("hoanthanhtracuu") == 1 && h.Get<Label>("label12").Text == "DANH SÁCH LỖI", 30000));
             return h;
         }
 
@@ -66,6 +47,7 @@ namespace KiemTraHoSoV6.Tests
                     "Sai hạn thẻ từ. HIS=[01/07/2025], BH=[01/01/2026]",
                     "Sai hạn thẻ đến. HIS=[30/06/2026], BH=[31/12/2026]",
                 }, Loi(h).Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries));
+                Assert.Contains("===== LỖI THÔNG TIN THẺ BHYT =====\nSai nơi KCB ban đầu", h.Get<RichTextBox>("richTextBox_loi").Text.Replace("\r\n", "\n"));
                 Assert.StartsWith("Thẻ còn giá trị sử dụng", h.Get<RichTextBox>("txt_thongtin").Text);
                 // the discharge department NGOAI gave the looking-up officer sent with the lookup
                 Assert.Equal("Vũ Thị Hoa", h.Get<TextBox>("txt_hoTen_CB").Text);
@@ -109,6 +91,7 @@ namespace KiemTraHoSoV6.Tests
             }))
             {
                 Assert.StartsWith(loi, Loi(h));
+                Assert.Contains(loi, h.Get<RichTextBox>("richTextBox_loi").Text);
                 Assert.Empty(Rows(h, "dgv_lskcb"));
             }
         }

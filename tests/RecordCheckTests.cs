@@ -23,8 +23,6 @@ namespace KiemTraHoSoV6.Tests
         /// <summary>Types the code and Enter as the user does, then waits for ThongKeLoi's summary.</summary>
         static void Check(FormHarness h, string code)
         {
-            // The discharge department's TextChanged handler (the card-lookup officer) belongs to the card lookup, not to this check.
-            h.Get<TextBox>("txt_makk_rv").TextChanged -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), h.Form, "txt_makk_rv_TextChanged");
             h.TypeAndEnter("txt_makcb", code);
             Assert.True(h.PumpUntil(() => h.Get<Label>("label12").Text == "DANH SÁCH LỖI", 20000));
         }
