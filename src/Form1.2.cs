@@ -505,9 +505,38 @@ public void KiemTraCuoi()
 
     private void LoiSauThanhToanToolStripMenuItem_Click(object sender, EventArgs e) { HienTab(tabPage_SauThanhToan); }
     private void kiemTraCheckinToolStripMenuItem_Click(object sender, EventArgs e) { HienTab(tabPage_dang_ky_the); }
-    private void locLoiTheoNgayToolStripMenuItem_Click(object sender, EventArgs e) { HienTab(tabPage_ngay); }
+    private void locLoiTheoNgayToolStripMenuItem_Click(object sender, EventArgs e)
+    {
+        HienTab(tabPage_ngay);
+        // No department is chosen at first, so "Lọc lỗi" lists every department until one is picked.
+        NapDanhMuc(cbo_khoa_all, "SELECT makk, tenkk FROM dmkk ORDER BY tenkk", "tenkk", "makk");
+        cbo_khoa_all.SelectedIndex = -1;
+    }
     private void locLoiTheoCanBoToolStripMenuItem_Click(object sender, EventArgs e) { HienTab(tabPage_CanBo); }
-    private void locLoiTheoMayCLSToolStripMenuItem_Click(object sender, EventArgs e) { HienTab(tabPage_may); }
+    private void locLoiTheoMayCLSToolStripMenuItem_Click(object sender, EventArgs e)
+    {
+        HienTab(tabPage_may);
+        NapDanhMuc(Cbo_MayLam, "SELECT InstrumentID, InsName FROM dmmaycls ORDER BY InsName", "InsName", "InstrumentID");
+    }
+
+    /// <summary>
+    /// Nạp danh mục HIS vào combo: hiện cột hien, SelectedValue là cột gia_tri.
+    /// </summary>
+    private void NapDanhMuc(ComboBox cbo, string sql, string hien, string gia_tri)
+    {
+        try
+        {
+            DataTable dt = new DataTable();
+            new SqlDataAdapter(sql, connectstringHIS).Fill(dt);
+            cbo.DisplayMember = hien;
+            cbo.ValueMember = gia_tri;
+            cbo.DataSource = dt;
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show("Lỗi nạp danh mục: " + ex.Message);
+        }
+    }
     private void suaDienBienToolStripMenuItem_Click(object sender, EventArgs e) { HienTab(tabPage_DienBien); }
     private void suaMaBenhICDToolStripMenuItem_Click(object sender, EventArgs e) { HienTab(tabPage_ICD); }
     private void ThietLapToolStripMenuItem_Click(object sender, EventArgs e) { HienTab(tabPageThietLap); }

@@ -50,11 +50,12 @@ namespace KIemTraHoSoV6
                 // below targets the table named by lbl_ID_CPU.Text.
                 tao_tabel_temp();
                 dua_ra_dataGridView(loai);
-                // The pickers must show dd/MM/yyyy text or ParseExact throws and the outer catch
-                // ends the whole load. For example, "05/03/2024" becomes "2024-03-05", which
-                // CONVERT style 120 accepts.
-                string ngay_start = DateTime.ParseExact(dateTimePicker_tu_ngay_xem.Text, "dd/MM/yyyy", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd");
-                string ngay_end = DateTime.ParseExact(dateTimePicker_den_ngay_xem.Text, "dd/MM/yyyy", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd");
+                // The day pickers are read by Value: their Text stays empty until the "Xem ngày" tab
+                // has been shown, and "CB" passes here too. txt_ngay_cb must show dd/MM/yyyy text or
+                // ParseExact throws and the outer catch ends the whole load. For example,
+                // "05/03/2024" becomes "2024-03-05", which CONVERT style 120 accepts.
+                string ngay_start = dateTimePicker_tu_ngay_xem.Value.ToString("yyyy-MM-dd");
+                string ngay_end = dateTimePicker_den_ngay_xem.Value.ToString("yyyy-MM-dd");
                 // For "CB" both ends become the same day, so the range runs from 00:00:00 to
                 // 23:59:59 of that one date.
                 if (loai == "CB")

@@ -819,14 +819,13 @@ namespace KIemTraHoSoV6
         /// <summary>
         /// Reloads the grid for the given mode with only the rows whose ketqua is not empty. For
         /// "HN" the rows are further limited to the department in lbl_ma_khoa when cbo_khoa_all has
-        /// a selection. This uses connectstringHIS, while kiem_tra writes through
-        /// connectstringgiamdinh.
+        /// a selection.
         /// </summary>
         public void loc_loi(string loai)
         {
             try
             {
-                SqlConnection sqlc = new SqlConnection(connectstringHIS);
+                SqlConnection sqlc = new SqlConnection(connectstringgiamdinh);
                 string loi_sql = "SELECT * FROM " + lbl_ID_CPU.Text + " WHERE ketqua <> ''";
                 sqlc.Open();
                 if (loai == "CB")
@@ -868,19 +867,71 @@ namespace KIemTraHoSoV6
             button_kt_cb.Enabled = false;
         }
 
+        /// <summary>
+        /// Turns back on the buttons khoa_btn turned off.
+        /// </summary>
         public void mo_btn()
         {
-            throw new NotImplementedException("issue #6");
+            bnt_nap_ngay.Enabled = true;
+            button_xem_cb.Enabled = true;
+            btn_kiem_tra_ngay.Enabled = true;
+            btn_loc_loi_all.Enabled = true;
+            button_kt_cb.Enabled = true;
         }
 
+        /// <summary>
+        /// Shows the working table by start time: "HN" every row in dataGridView_xem_ngay, "CB" the
+        /// rows where txt_manv.Text is manv or manvktv in dataGridView_cls_cb.
+        /// </summary>
         public void dua_ra_dataGridView(string loai)
         {
-            throw new NotImplementedException("issue #6");
+            try
+            {
+                SqlConnection sqlc = new SqlConnection(connectstringgiamdinh);
+                string xem_sql = "SELECT * FROM " + lbl_ID_CPU.Text + " ORDER BY ngaygiobd, stt";
+                if (loai == "CB")
+                {
+                    xem_sql = "SELECT * FROM " + lbl_ID_CPU.Text + " WHERE manv = @manv OR manvktv = @manv ORDER BY ngaygiobd, stt";
+                }
+                SqlDataAdapter sqlda = new SqlDataAdapter(xem_sql, sqlc);
+                sqlda.SelectCommand.Parameters.AddWithValue("@manv", txt_manv.Text);
+                DataTable dtb = new DataTable();
+                sqlda.Fill(dtb);
+                if (loai == "HN")
+                {
+                    dataGridView_xem_ngay.DataSource = dtb;
+                }
+                if (loai == "CB")
+                {
+                    dataGridView_cls_cb.DataSource = dtb;
+                }
+            }
+            catch (Exception ex124)
+            {
+                MessageBox.Show("Không thực hiện được câu lệnh truy vấn. Lỗi: " + ex124.Message, "LỖI KHI XEM LỊCH EL_13", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
         }
 
+        /// <summary>
+        /// Drops and creates again the working table named by lbl_ID_CPU.Text in the review
+        /// database, with stt numbering the rows and every column nap_ngay fills and kiem_tra
+        /// writes.
+        /// </summary>
         public void tao_tabel_temp()
         {
-            throw new NotImplementedException("issue #6");
+            string ten_bang = "[" + lbl_ID_CPU.Text.Replace("]", "]]") + "]";
+            string tao_sql = "IF OBJECT_ID(@ten_bang, N'U') IS NOT NULL DROP TABLE " + ten_bang + "\r\n CREATE TABLE " + ten_bang
+                + " (stt int IDENTITY(1,1) NOT NULL PRIMARY KEY, idtt varchar(50) NULL, makcb varchar(20) NULL, ngaychidinh datetime NULL, ngaygiobd datetime NULL, ngaygiokt datetime NULL,"
+                + " sophieu varchar(30) NULL, manv varchar(20) NULL, manvktv varchar(20) NULL, tenhh nvarchar(500) NULL, madv varchar(50) NULL, mahh varchar(20) NULL, manhom varchar(5) NULL,"
+                + " batloitrung varchar(5) NULL, ngayravien datetime NULL, so_phut_lam int NULL, mamay varchar(50) NULL, makhoa varchar(10) NULL, madoituong varchar(10) NULL, ngay_dk datetime NULL,"
+                + " ketqua nvarchar(max) NULL, trung nvarchar(max) NULL, dongthoi nvarchar(max) NULL)";
+            using (SqlConnection sqlc = new SqlConnection(connectstringgiamdinh))
+            using (SqlCommand tao = new SqlCommand(tao_sql, sqlc))
+            {
+                tao.Parameters.AddWithValue("@ten_bang", lbl_ID_CPU.Text);
+                sqlc.Open();
+                tao.ExecuteNonQuery();
+            }
         }
     }
 }

@@ -666,7 +666,14 @@ namespace KIemTraHoSoV6
 
         private void bnt_nap_ngay_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException("issue #6");
+            khoa_btn();
+            nap_ngay("HN");
+            dua_ra_dataGridView("HN");
+            if (chk_auto_check.Checked)
+            {
+                kiem_tra("HN");
+            }
+            mo_btn();
         }
 
         private void TraCuuTheBHYT()

@@ -30,6 +30,11 @@ namespace KIemTraHoSoV6
         public Form1()
         {
             InitializeComponent();
+            // "Cán bộ": Xem lịch loads the day in txt_ngay_cb and shows txt_manv's rows; Kiểm tra checks them
+            button_xem_cb.Click += (s, e) => { nap_ngay("CB"); dua_ra_dataGridView("CB"); };
+            button_kt_cb.Click += (s, e) => kiem_tra("CB");
+            // loc_loi filters "Xem ngày" by the chosen department's code ("" while none is chosen)
+            cbo_khoa_all.SelectedIndexChanged += (s, e) => lbl_ma_khoa.Text = Convert.ToString(cbo_khoa_all.SelectedValue);
         }
     }
 }
