@@ -508,14 +508,8 @@ public void KiemTraCuoi()
     {
         HienTab(tabPage_SauThanhToan);
         // Lọc theo khoa: DS_HS_LOI.Khoa lưu tên khoa, nên giá trị chọn là tenkk
-        if (cbo_khoa_rv.DataSource == null)
-        {
-            cbo_khoa_rv.DisplayMember = "tenkk";
-            cbo_khoa_rv.ValueMember = "tenkk";
-            cbo_khoa_rv.DataSource = LayDanhSachKhoa();
-            cbo_khoa_rv.SelectedIndex = -1;
-            cbo_khoa_rv.SelectedIndexChanged += (s, ev) => label_ten_khoa.Text = Convert.ToString(cbo_khoa_rv.SelectedValue);
-        }
+        NapDanhMuc(cbo_khoa_rv, "SELECT makk, tenkk FROM dmkk ORDER BY tenkk", "tenkk", "tenkk");
+        cbo_khoa_rv.SelectedIndex = -1;
     }
     private void kiemTraCheckinToolStripMenuItem_Click(object sender, EventArgs e) { HienTab(tabPage_dang_ky_the); }
     private void locLoiTheoNgayToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1303,19 +1297,6 @@ END;
         comboBox2.Visible = theoThang;
         comboBox1.Visible = theoThang;
         dateTimePicker_ngay_log_4750.Visible = !theoThang;
-    }
-
-    /// <summary>
-    /// Danh sách khoa (dmkk) của HIS.
-    /// </summary>
-    private DataTable LayDanhSachKhoa()
-    {
-        DataTable dt = new DataTable();
-        using (SqlDataAdapter da = new SqlDataAdapter("SELECT makk, tenkk FROM dmkk ORDER BY tenkk", connectstringHIS))
-        {
-            da.Fill(dt);
-        }
-        return dt;
     }
 }
 }

@@ -35,6 +35,8 @@ namespace KIemTraHoSoV6
             button_kt_cb.Click += (s, e) => kiem_tra("CB");
             // loc_loi filters "Xem ngày" by the chosen department's code ("" while none is chosen)
             cbo_khoa_all.SelectedIndexChanged += (s, e) => lbl_ma_khoa.Text = Convert.ToString(cbo_khoa_all.SelectedValue);
+            // "Lỗi sau thanh toán" filters by the department name that DS_HS_LOI.Khoa holds
+            cbo_khoa_rv.SelectedIndexChanged += (s, e) => label_ten_khoa.Text = Convert.ToString(cbo_khoa_rv.SelectedValue);
         }
     }
 }
