@@ -2,7 +2,6 @@ using System;
 using System.Configuration;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using System.Xml.Linq;
 
 namespace KiemTraHoSoV6
 {
@@ -130,16 +129,7 @@ namespace KiemTraHoSoV6
         /// </summary>
         public static string GetMaBenhPL2(string code)
         {
-            string ma = (code ?? "").Trim().ToUpper().Split('.')[0];
-            if (ma != "")
-            {
-                foreach (var node in XDocument.Load("MaBenhPL2.xml").Descendants("CHI_TIET"))
-                {
-                    if ((node.Element("MA")?.Value ?? "").Trim().ToUpper().Split('.')[0] == ma)
-                        return node.Element("TenBenh")?.Value;
-                }
-            }
-            return "Không tồn tại";
+            return new KiemTraMaBenh(null).TenBenhPL2(code) ?? "Không tồn tại";
         }
 
         /// <summary>

@@ -164,6 +164,12 @@ namespace KiemTraHoSoV6
             return _dsPL2.ContainsKey(icd);
         }
 
+        // ========= TÊN BỆNH CỦA 1 ICD (null khi không thuộc PL2) =========
+        public string TenBenhPL2(string icd)
+        {
+            return LaMaBenhThuocPL2(icd) ? _dsPL2[icd.Trim().ToUpper().Split('.')[0]] : null;
+        }
+
         // ========= CHECK CẢ LIST ICD =========
         public bool CoMaBenhThuocPL2(HashSet<string> dsICD)
         {
