@@ -121,6 +121,10 @@ def checkin(data, acc, body):
 
 
 class Handler(BaseHTTPRequestHandler):
+    # HTTP/1.1 keeps the connection open, as the program's shared HttpClient expects (it reuses idle
+    # connections); every answer sends Content-Length, and no idle timeout closes a kept connection.
+    protocol_version = "HTTP/1.1"
+
     def answer(self, code, obj):
         body = json.dumps(obj, ensure_ascii=False).encode() if not isinstance(obj, bytes) else obj
         self.send_response(code)

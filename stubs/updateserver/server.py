@@ -33,6 +33,10 @@ def load():
 
 
 class Handler(BaseHTTPRequestHandler):
+    # HTTP/1.1 keeps the connection open, as the program's shared HttpClient expects (it reuses idle
+    # connections); every answer sends Content-Length, and no idle timeout closes a kept connection.
+    protocol_version = "HTTP/1.1"
+
     def answer(self, code, body, kind="text/plain; charset=utf-8"):
         self.send_response(code)
         self.send_header("Content-Type", kind)
