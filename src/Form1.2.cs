@@ -647,15 +647,15 @@ public void KiemTraCuoi()
     }
     private async void txt_makcb_KeyPress(object sender, KeyPressEventArgs e)
     {
+        // Setting Handled before the await stops the Enter key from reaching the text box.
+        e.Handled = e.KeyChar == (char)Keys.Enter;
+
         // The version check runs on every key press, not just Enter, because it comes before the
         // Enter test.
         await check_verAsync();
 
-        // Only Enter starts a lookup. Setting Handled stops the Enter key from reaching the text
-        // box.
+        // Only Enter starts a lookup.
         if (e.KeyChar != (char)Keys.Enter) return;
-
-        e.Handled = true;
 
         string makcb = txt_makcb.Text.Trim();
 
@@ -665,10 +665,10 @@ public void KiemTraCuoi()
             return;
         }
 
-        // A purely numeric entry is expanded to the two-digit current year followed by the number
-        // zero-padded to 8 digits: typing 2650 in year 26 gives 2600002650. Text that is not an
-        // int, or is longer than int range, is kept as typed.
-        if (int.TryParse(makcb, out _))
+        // A purely numeric entry of up to 8 digits is expanded to the two-digit current year followed
+        // by the number zero-padded to 8 digits: typing 2650 in year 26 gives 2600002650. Longer
+        // text, such as a full code, or text that is not an int is kept as typed.
+        if (makcb.Length <= 8 && int.TryParse(makcb, out _))
         {
             string year = DateTime.Now.ToString("yy");
             string padded = makcb.PadLeft(8, '0');            // dùng chuỗi hiện tại
@@ -714,11 +714,10 @@ public void KiemTraCuoi()
 
         // Nhập mật khẩu xác thực
         string password = Microsoft.VisualBasic.Interaction.InputBox("Nhập mật khẩu để cập nhật:", "Xác thực", "");
-        // The expected password changes every hour: "dev" followed by the 24-hour clock hour, such
-        // as "dev09" at 09:xx local time.
-        string correctPassword = "dev" + DateTime.Now.ToString("HH");
+        // The expected password is the MatKhauCapNhat setting in App.config; left empty, nobody can update.
+        string correctPassword = ConfigurationManager.AppSettings["MatKhauCapNhat"];
 
-        if (password != correctPassword)
+        if (string.IsNullOrEmpty(correctPassword) || password != correctPassword)
         {
             MessageBox.Show("Mật khẩu không đúng.", "Từ chối", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             return;

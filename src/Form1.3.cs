@@ -245,13 +245,13 @@ namespace KIemTraHoSoV6
 
                         }
 
-                        myConnection.Close();
                     }
                     catch (Exception ex)
                     {
 
                         MessageBox.Show(ss_hexq + "\r\n" + ex.Message, "*LỖI E032*", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
+                    myConnection.Close();
                 }
                 if (cbo_loai_kt_all.Text == "" || cbo_loai_kt_all.Text == "Tất cả" || cbo_loai_kt_all.Text == "Phẫu thuật - Thủ thuật")
                 {
@@ -360,7 +360,6 @@ namespace KIemTraHoSoV6
                                         {
                                             richTextBox_sql.Text = richTextBox_sql.Text + "\r\n" + madv + " - " + tenhh + " (Không có mã nhóm) \r\n" + sqlkiemtrapt;
                                         }
-                                        myConnectiondg.Close();
 
                                     }
                                     catch (Exception ex)
@@ -368,6 +367,7 @@ namespace KIemTraHoSoV6
 
                                         MessageBox.Show("Lỗi: " + ex.Message, "*LỖI THỰC THI E0075*", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     }
+                                    myConnectiondg.Close();
                                     // Unlike the first pass, this check does not require idtt.
                                     if (manhom != "1" && batloitrung != "")
                                     {

@@ -82,9 +82,8 @@ namespace KIemTraHoSoV6
                         string ngaygiokt_mtt = DateTime.Parse(dataGridView_xem_ngay.Rows[k].Cells["ngaygiokt_all"].Value.ToString()).ToString("yyyy-MM-dd HH:mm:ss");
                         string ngayravien_mtt = DateTime.Parse(dataGridView_xem_ngay.Rows[k].Cells["ngayravien"].Value.ToString()).ToString("yyyy-MM-dd HH:mm:ss");
 
-                        // Holds this row's date findings. Later checks assign it instead of
-                        // appending, so a shortage or a start/end day mismatch replaces the
-                        // earlier date messages.
+                        // Holds this row's findings; a shortage or a start/end day mismatch is added
+                        // after the earlier date messages, joined by "-".
                         string update_info_ngay = "";
                         if (DateTime.Parse(ngaychidinh_mtt) > DateTime.Parse(ngaygiobd_mtt))
                         {
@@ -144,21 +143,20 @@ namespace KIemTraHoSoV6
                                 {
                                     so_phut_lam = sdr["so_phut_lam"].ToString();
                                 }
-                                sqlcon_kt.Close();
                             }
                             catch (Exception ex12)
                             {
                                 MessageBox.Show("Lỗi: " + ex12.Message, "*LỖI THÊM LỖI E078*", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             }
-                            // If the lookup failed or found no row, so_phut_lam is still "" and
-                            // Convert.ToInt32 throws; the row-level catch then reports it and the
-                            // row's remaining checks and updates are skipped.
-                            int sotime = System.Convert.ToInt32(so_phut_lam);
+                            sqlcon_kt.Close();
+                            // If the lookup failed, found no row or read NULL, so_phut_lam is still
+                            // "" and counts as 0, no minimum.
+                            int sotime = so_phut_lam == "" ? 0 : System.Convert.ToInt32(so_phut_lam);
                             // A required time of 0 means no minimum. Example: 15 minutes done
                             // against 20 required gives "Thiếu thời gian: 20".
                             if (tgdt < sotime && sotime != 0)
                             {
-                                update_info_ngay = "Thiếu thời gian: " + sotime;
+                                update_info_ngay = update_info_ngay + (update_info_ngay == "" ? "" : "-") + "Thiếu thời gian: " + sotime;
                                 so_loi = so_loi + 1;
                             }
                         }
@@ -170,7 +168,7 @@ namespace KIemTraHoSoV6
                             int kt_ymd = int.Parse(DateTime.Parse(ngaygiokt_mtt).ToString("yyyyMMdd"));
                             if (bd_ymd != kt_ymd)
                             {
-                                update_info_ngay = "Ngày BĐ khác ngày KT";
+                                update_info_ngay = update_info_ngay + (update_info_ngay == "" ? "" : "-") + "Ngày BĐ khác ngày KT";
                                 so_loi = so_loi + 1;
                                 richTextBox_loi.Text = richTextBox_loi.Text + "\r\n" + tt + " - " + tenhh_mtt + update_info_ngay + " - " + "\r\n";
                             }
@@ -282,7 +280,6 @@ namespace KIemTraHoSoV6
 
                                             }
                                         }
-                                        sqlcon_kt.Close();
                                     }
                                     catch (Exception ex046)
                                     {
@@ -292,6 +289,7 @@ namespace KIemTraHoSoV6
                                             Clipboard.SetText(getsql5);
                                         }
                                     }
+                                    sqlcon_kt.Close();
                                 }
                                 catch (Exception exx)
                                 {
@@ -349,12 +347,12 @@ namespace KIemTraHoSoV6
                                                 }
                                             }
                                         }
-                                        sqlcon_kt.Close();
                                     }
                                     catch (Exception ex777)
                                     {
                                         MessageBox.Show("Lỗi: " + ex777.Message, "*LỖI KT_DT_E002*", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                     }
+                                    sqlcon_kt.Close();
                                 }
                                 catch (Exception eex)
                                 {
@@ -469,19 +467,16 @@ namespace KIemTraHoSoV6
                                         {
                                             so_phut_lam = sdr["so_phut_lam"].ToString();
                                         }
-                                        sqlcon_kt.Close();
                                     }
                                     catch (Exception ex12)
                                     {
                                         MessageBox.Show("Lỗi: " + ex12.Message, "*LỖI THÊM LỖI E080*", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                     }
-                                    int sotime =System.Convert.ToInt32(so_phut_lam);
-                                    // so_loi grows by 2 for one shortage here, once above and once
-                                    // in the branch, so the count shown at the end can be higher
-                                    // than the number of faults.
+                                    sqlcon_kt.Close();
+                                    // An empty so_phut_lam (lookup failed, no row or NULL) counts as 0.
+                                    int sotime = so_phut_lam == "" ? 0 : System.Convert.ToInt32(so_phut_lam);
                                     if (tgdt < sotime && sotime != 0)
                                     {
-                                        so_loi = so_loi + 1;
                                         if (ketqua == "")
                                         {
                                             ketqua = "Thiếu thời gian: " + sotime;
@@ -655,12 +650,12 @@ namespace KIemTraHoSoV6
                                                     }
                                                 }
                                             }
-                                            sqlcon_kt.Close();
                                         }
                                         catch (Exception ex055)
                                         {
                                             MessageBox.Show("Lỗi: " + ex055.Message, "*LỖI CB E055*", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                         }
+                                        sqlcon_kt.Close();
                                     }
                                     if (chk_dong_thoi_cb.Checked)
                                     {
@@ -695,10 +690,9 @@ namespace KIemTraHoSoV6
                                                         }
                                                         lbl_dv.Text = stt.ToString() + " - " + tendv;
                                                         {
-                                                            // The label "Thực hiện đồng thời: " is added only
-                                                            // when ketqua is still empty. If ketqua already
-                                                            // holds text, simultaneous entries are appended
-                                                            // after ", " with no label.
+                                                            // The label "Thực hiện đồng thời: " comes before the
+                                                            // first simultaneous entry, after ", " when ketqua
+                                                            // already holds text; later entries follow ", ".
                                                             if (ketqua != "")
                                                             {
                                                                 if (ketqua.IndexOf("đồng") == -1)
@@ -709,7 +703,7 @@ namespace KIemTraHoSoV6
                                                                     }
                                                                     else
                                                                     {
-                                                                        ketqua = ketqua + ", ";
+                                                                        ketqua = ketqua + ", " + "Thực hiện đồng thời: ";
                                                                     }
                                                                 }
                                                                 else
@@ -726,37 +720,35 @@ namespace KIemTraHoSoV6
                                                         }
                                                     }
                                                 }
-                                                sqlcon_kt.Close();
                                             }
                                             catch (Exception ex777)
                                             {
                                                 MessageBox.Show("Lỗi: " + ex777.Message, "*LỖI KT_DT_E002*", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                             }
-                                            // The update runs inside the chk_dong_thoi_cb block,
-                                            // so ketqua is written to the table only when both the
-                                            // row has batloitrung other than "0" and that box is
-                                            // ticked.
-                                            if (ketqua != "")
-                                            {
-                                                string upketqua = "UPDATE " + lbl_ID_CPU.Text + " set ketqua = N'" + chuoi_sql(ketqua) + "' WHERE stt= '" + chuoi_sql(stt) + "'";
-                                                if (Control.ModifierKeys == Keys.Alt)
-                                                {
-                                                    if (MessageBox.Show(upketqua, "OK để 6", MessageBoxButtons.OKCancel) == DialogResult.OK)
-                                                    {
-                                                        Clipboard.SetText(upketqua);
-                                                    }
-                                                }
-                                                sqlcon_kt.Open();
-                                                SqlCommand up_sql = new SqlCommand(upketqua, sqlcon_kt);
-                                                up_sql.ExecuteNonQuery();
-                                                sqlcon_kt.Close();
-                                            }
+                                            sqlcon_kt.Close();
                                         }
                                         catch (Exception e050)
                                         {
                                             MessageBox.Show("Lỗi: " + e050.Message, "*LỖI E_DT_050*", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                         }
                                     }
+                                }
+                                // Every finding of the row, with or without the clash and
+                                // simultaneous checks, is written to ketqua.
+                                if (ketqua != "")
+                                {
+                                    string upketqua = "UPDATE " + lbl_ID_CPU.Text + " set ketqua = N'" + chuoi_sql(ketqua) + "' WHERE stt= '" + chuoi_sql(stt) + "'";
+                                    if (Control.ModifierKeys == Keys.Alt)
+                                    {
+                                        if (MessageBox.Show(upketqua, "OK để 6", MessageBoxButtons.OKCancel) == DialogResult.OK)
+                                        {
+                                            Clipboard.SetText(upketqua);
+                                        }
+                                    }
+                                    sqlcon_kt.Open();
+                                    SqlCommand up_sql = new SqlCommand(upketqua, sqlcon_kt);
+                                    up_sql.ExecuteNonQuery();
+                                    sqlcon_kt.Close();
                                 }
 
                             }
@@ -767,12 +759,12 @@ namespace KIemTraHoSoV6
                             richTextBox_loi.Text = trung_gio + dong_thoi;
                         }
                     }
-                    sqlcl.Close();
                 }
                 catch (Exception ex176)
                 {
                     MessageBox.Show("Lỗi: " + ex176.Message, "*LỖI THỰC THI E176*", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
+                sqlcl.Close();
             }
             if (loai_kt == "HN")
             {

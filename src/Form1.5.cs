@@ -264,8 +264,10 @@ namespace KIemTraHoSoV6
                 }
                 else
                 {
-                    // The id boxes keep the previous selection's values here; only the note text
-                    // is cleared.
+                    // The id boxes follow the clicked row here too (empty for the blank new-entry
+                    // row), so a save never goes to the previous selection; the note text is cleared.
+                    txt_ma_DienBien.Text = row.Cells["madienbien"].Value?.ToString();
+                    txt_SoPhieuDienBien.Text = row.Cells["sophieu"].Value?.ToString();
                     richTextBox_DienBien.Clear();
                 }
             }

@@ -297,7 +297,8 @@ namespace KIemTraHoSoV6
 
                         // Another admission overlaps when its period contains either end of this
                         // one, or when its start falls inside this one; the three BETWEEN tests
-                        // together cover partial overlap at either side and full containment.
+                        // together cover partial overlap at either side and full containment. An
+                        // admission with no end date still occupies the bed, so it runs until now.
                         string sqlCheck = @"
                             SELECT *
                             FROM xepphonggiuong 
@@ -306,8 +307,8 @@ namespace KIemTraHoSoV6
                               AND maphong = @maphong
                               AND magiuong = @magiuong
                               AND (
-                                    (@tungay BETWEEN tungay AND denngay)
-                                 OR (@denngay BETWEEN tungay AND denngay)
+                                    (@tungay BETWEEN tungay AND ISNULL(denngay, GETDATE()))
+                                 OR (@denngay BETWEEN tungay AND ISNULL(denngay, GETDATE()))
                                  OR (tungay BETWEEN @tungay AND @denngay)
                               )
                         ";
@@ -339,7 +340,7 @@ namespace KIemTraHoSoV6
                             {
                                 string oMakcb = r["makcb"].ToString();
                                 DateTime oTu = (DateTime)r["tungay"];
-                                DateTime oDen = (DateTime)r["denngay"];
+                                DateTime oDen = r["denngay"] == DBNull.Value ? DateTime.Now : (DateTime)r["denngay"];
 
                                 richTextBox_loi_giuong.AppendText($"⚠ Giường {sogiuong} \r\n" +
                                     $"   Thời gian: [{tungay:HH:mm dd/MM/yyyy} đến {denngay:HH:mm dd/MM/yyyy}]\r\n" +
@@ -522,9 +523,9 @@ namespace KIemTraHoSoV6
 
         void KiemTra_RaVien()
         {
-            // The grid row count is checked before the first row is read. A DBNull maxml makes
-            // Convert.ToInt32 throw, which is caught by the caller.
-            if (dataGridView_ravien.Rows.Count == 0) return;
+            // Without a discharge row the grid holds only its blank new-entry row, and nothing is
+            // checked. A DBNull maxml makes Convert.ToInt32 throw, which is caught by the caller.
+            if (dataGridView_ravien.Rows.Count == 0 || dataGridView_ravien.Rows[0].IsNewRow) return;
 
             DataGridViewRow row = dataGridView_ravien.Rows[0];
             int maxml = Convert.ToInt32(row.Cells["maxml"].Value);
@@ -576,7 +577,7 @@ namespace KIemTraHoSoV6
             // ---------------------------
             if (maxml == 2)
             {
-                if (dataGridView_chuyen_vien.Rows.Count == 0)
+                if (dataGridView_chuyen_vien.Rows.Count == 0 || dataGridView_chuyen_vien.Rows[0].IsNewRow)
                 {
                     richTextBox_ra_vien.AppendText($"❌ {tenHTR} (maxml=2) nhưng không có hồ sơ chuyển viện\r\n");
                 }

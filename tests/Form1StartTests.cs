@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
@@ -49,6 +51,40 @@ namespace KiemTraHoSoV6.Tests
             {
                 using (var h = new FormHarness())
                     Assert.True(Post(h, "0.0.0.1"));
+            }
+        }
+
+        [Fact]
+        public void VersionLabel_AltClick_PostsTheVersionOnlyWithTheConfiguredPassword()
+        {
+            using (var h = new FormHarness())
+            {
+                Label giamDinh = h.Get<Label>("label14");
+                h.InputAnswer = "dev" + DateTime.Now.ToString("HH");
+                AltClick(h, giamDinh);
+                Assert.True(h.PumpUntil(() => h.Messages.Any(m => m.EndsWith("Mật khẩu không đúng.")), 5000));
+
+                h.InputAnswer = "mk-cap-nhat-thu";
+                AltClick(h, giamDinh);
+                Assert.True(h.PumpUntil(() => h.Messages.Any(m => m.Contains("Cập nhật version thành công")), 5000));
+            }
+        }
+
+        /// <summary>A click with Alt held: Mono reads Control.ModifierKeys from its X11 keyboard state.</summary>
+        static void AltClick(FormHarness h, Label label)
+        {
+            const BindingFlags Members = BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
+            Type x11 = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+            object keyboard = x11.GetField("Keyboard", Members).GetValue(null);
+            var keys = (byte[])keyboard.GetType().GetField("key_state_table", Members).GetValue(keyboard);
+            keys[(int)Keys.Menu] = 0x80;
+            try
+            {
+                h.Call("label14_Click", label, EventArgs.Empty);
+            }
+            finally
+            {
+                keys[(int)Keys.Menu] = 0;
             }
         }
 

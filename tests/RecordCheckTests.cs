@@ -66,7 +66,7 @@ namespace KiemTraHoSoV6.Tests
             "richTextBox_loi_dang_ky", "($) Mã loại KCB = 01 (Khám bệnh) không phù hợp với đối tượng KCB = 1.15",
             "richTextBox_loi_thuoc", "STT 1 | Ngày 03/03/2026 14:40 | Phiếu T2600006 | Paracetamol → ❌ Bác sĩ Phạm Thị Dung: chỉ định [Paracetamol] lúc 14:40 03/03/2026 trong khi đang thực hiện [Phẫu thuật nội soi cắt ruột thừa] cho BN 2600000102")]
         [InlineData("2600000107", "label28", "Khoa hiện tại", "txt_makk_rv", "NOI", "txt_tenkk_rv", "Khoa Nội tổng hợp", "txt_ngay_rv", "",
-            "richTextBox_ra_vien", "⚠ Bệnh nhân chưa nhập thông tin RA VIỆN", "richTextBox_ra_vien", "❌ Thiếu KẾT QUẢ CLS")]
+            "richTextBox_ra_vien", "⚠ Bệnh nhân chưa nhập thông tin RA VIỆN")]
         public void RecordCode_Enter_FillsThePatient_EachTabsFindings_AndTheSummary(string code, params string[] expected)
         {
             using (var h = new FormHarness())
@@ -212,6 +212,31 @@ namespace KiemTraHoSoV6.Tests
                 string loi = h.Get<RichTextBox>("richTextBox_loi_giuong").Text;
                 if (expected == "") Assert.Equal("", loi);
                 else Assert.Contains(expected, loi);
+            }
+        }
+
+        // 2600000107 has lain in bed G201-01 since 06/03/2026 10:00 with no end date: a stay of another
+        // record in that bed after then clashes, whether it holds that start or begins later.
+        [Theory]
+        [InlineData("2026-03-06 08:00:00", "2026-03-06 12:00:00")]
+        [InlineData("2026-03-07 08:00:00", "2026-03-08 08:00:00")]
+        public void KiemTraGiuong_BedStillOccupiedByAnotherRecord_IsAClash(string tu, string den)
+        {
+            Sql(HIS, "INSERT INTO xepphonggiuong (id, makcb, madieutri, makk, maphong, magiuong, tungay, denngay, ailam) "
+                + "VALUES (90, '2600000105', 5001, 'NOI', 'P201', 'G201-01', '" + tu + "', '" + den + "', 'DD001')");
+            try
+            {
+                using (var h = new FormHarness())
+                {
+                    h.Get<TextBox>("txt_makcb").Text = "2600000105";
+                    h.Call("KiemTra_Giuong");
+                    Assert.Contains("Bị trùng với bệnh nhân [2600000107]", h.Get<RichTextBox>("richTextBox_loi_giuong").Text);
+                    Assert.Empty(h.Messages);
+                }
+            }
+            finally
+            {
+                Sql(HIS, "DELETE FROM xepphonggiuong WHERE id = 90");
             }
         }
 

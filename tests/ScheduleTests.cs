@@ -111,11 +111,17 @@ namespace KiemTraHoSoV6.Tests
             {
                 Assert.Equal(new[] { R("1", ""), R("2", ""), R("5", ""), R("7", "") }, CanBoRows(h));
                 h.Get<Button>("button_kt_cb").PerformClick();
-                Assert.Contains("CÓ LỖI KHI KIỂM TRA: Chương trình phát hiện 5 lỗi. Bạn có muốn lọc lỗi không?", h.Messages);
+                Assert.Contains("CÓ LỖI KHI KIỂM TRA: Chương trình phát hiện 4 lỗi. Bạn có muốn lọc lỗi không?", h.Messages);
                 Assert.Equal(new[] {
                     R("1", "Trùng giờ STT: 2 - CD2600103"),
-                    R("2", "Trùng giờ STT: 1 - CD2600101, STT: 4 - CD2600103"),   // then 202's ECG at once
+                    R("2", "Trùng giờ STT: 1 - CD2600101, Thực hiện đồng thời: STT: 4 - CD2600103"),   // then 202's ECG at once
                     R("5", "Thiếu thời gian: 10") }, CanBoRows(h).OrderBy(r => r.Key));      // 7 is clean
+
+                // without the simultaneous check the other findings are still written
+                h.Get<CheckBox>("chk_dong_thoi_cb").Checked = false;
+                h.Get<Button>("button_kt_cb").PerformClick();
+                Assert.Equal(new[] { R("1", "Trùng giờ STT: 2 - CD2600103"), R("2", "Trùng giờ STT: 1 - CD2600101"), R("5", "Thiếu thời gian: 10") },
+                    CanBoRows(h).OrderBy(r => r.Key));
             }
         }
 
