@@ -178,8 +178,8 @@ namespace KIemTraHoSoV6
                 DateTime ngay = dateTimePicker_NgayMay.Value;
                 // The instrument id comes from the label set in Cbo_MayLam_TextChanged, not from
                 // the combo text.
-                string lab = lbl_InstrumentID.Text.Trim();
-                dataGridView_May_CLS.DataSource = Get_MayCLS.LoadMayCLS(connectstringHIS, ngay, lab);
+                string instrumentID = lbl_InstrumentID.Text.Trim();
+                dataGridView_May_CLS.DataSource = Get_MayCLS.LoadMayCLS(connectstringHIS, ngay, instrumentID);
             }
             catch (Exception ex)
             {
@@ -397,13 +397,11 @@ namespace KIemTraHoSoV6
             string machandoan = txt_ma_chan_doan.Text.Trim();
             string makcb = txt_makcb_ICD.Text.Trim();
             string loai = txt_loai_chan_doan.Text.Trim();
-            // maICD holds the old code from txt_ma_benh_cu and mabenh holds the new one from
-            // txt_ma_benh_moi.
-            string maICD = txt_ma_benh_cu.Text.Trim();
-            string mabenh = txt_ma_benh_moi.Text.Trim();
+            string mabenhcu = txt_ma_benh_cu.Text.Trim();
+            string mabenhmoi = txt_ma_benh_moi.Text.Trim();
             string tenbenhmoi = txt_ten_benh_moi.Text.Trim();
 
-            if (string.IsNullOrEmpty(mabenh))
+            if (string.IsNullOrEmpty(mabenhmoi))
             {
                 MessageBox.Show("Mã ICD không được để trống");
                 return;
@@ -446,8 +444,8 @@ namespace KIemTraHoSoV6
                     cmd.Parameters.Add("@machandoan", SqlDbType.VarChar).Value = machandoan;
                     cmd.Parameters.Add("@makcb", SqlDbType.VarChar).Value = makcb;
                     cmd.Parameters.Add("@loai", SqlDbType.VarChar).Value = loai;
-                    cmd.Parameters.Add("@mabenhcu", SqlDbType.VarChar).Value = maICD;
-                    cmd.Parameters.Add("@mabenhmoi", SqlDbType.VarChar).Value = mabenh;
+                    cmd.Parameters.Add("@mabenhcu", SqlDbType.VarChar).Value = mabenhcu;
+                    cmd.Parameters.Add("@mabenhmoi", SqlDbType.VarChar).Value = mabenhmoi;
 
                     conn.Open();
                     int rows = cmd.ExecuteNonQuery();

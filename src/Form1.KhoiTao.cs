@@ -17,11 +17,11 @@ namespace KIemTraHoSoV6
         private ConfigManager config = new ConfigManager();
         private KiemTraMaBenh _ktBenh;
 
-        // Chuỗi kết nối HIS (DB1) và CSDL giám định; A1, A2, A3 = server, user, mật khẩu của DB1
+        // Chuỗi kết nối HIS (DB1) và CSDL giám định; server, user, mật khẩu của DB1
         private string connectstringHIS = "";
         private string connectstringgiamdinh = "";
         private string DB_GiamDinh = "";
-        private string A1 = "", A2 = "", A3 = "";
+        private string serverHIS = "", userHIS = "", matkhauHIS = "";
 
         private int so_dong = 0;
         // 1 khi tra cứu thẻ BHYT đã xong (hoặc được bỏ qua); ThongKeLoi chờ cờ này

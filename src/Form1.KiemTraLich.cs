@@ -56,12 +56,12 @@ namespace KIemTraHoSoV6
             {
                 // RowCount - 2 is the last real row index, with the grid's trailing new-row line
                 // skipped. Example: 11 rows shown means RowCount 12, so k runs 0..10. With no data
-                // rows stt is -1 and the loop does not run.
-                int stt = dataGridView_xem_ngay.RowCount - 2;
+                // rows dong_cuoi is -1 and the loop does not run.
+                int dong_cuoi = dataGridView_xem_ngay.RowCount - 2;
                 string all_update = "";
                 // The try covers a single row, so a parse or cell failure shows one message naming
                 // k and the loop goes on with the next row.
-                for (int k = 0; k <= stt; k++)try
+                for (int k = 0; k <= dong_cuoi; k++)try
                     {                     // k = số thứ tự bệnh nhân
                         // so_dong is a field that is not reset here; it paces the DoEvents calls
                         // below and tells "nothing checked" apart from "no errors" at the end.
@@ -69,7 +69,7 @@ namespace KIemTraHoSoV6
                         string tt = dataGridView_xem_ngay.Rows[k].Cells["stt_all"].Value.ToString();
                         string tenhh_mtt = dataGridView_xem_ngay.Rows[k].Cells["tenhh_all"].Value.ToString();
                         string loi_trung_gio = dataGridView_xem_ngay.Rows[k].Cells["batloitrung"].Value.ToString();
-                        string madv_kt = dataGridView_xem_ngay.Rows[k].Cells["makcb_all"].Value.ToString();
+                        string makcb_mtt = dataGridView_xem_ngay.Rows[k].Cells["makcb_all"].Value.ToString();
                         string idtt_mtt = dataGridView_xem_ngay.Rows[k].Cells["idtt"].Value.ToString();
                         string madv_mtt = dataGridView_xem_ngay.Rows[k].Cells["madv"].Value.ToString();
                         string manv_mtt = dataGridView_xem_ngay.Rows[k].Cells["manv"].Value.ToString();
@@ -305,7 +305,7 @@ namespace KIemTraHoSoV6
                             if (chk_dong_thoi_ngay.Checked)
                             {
                                 string dk_time_tuyen = " AND ((ngaygiobd >= '" + ngaygiobd_mtt + "' AND ngaygiobd <= '" + ngaygiokt_mtt + "') OR (ngaygiokt >= '" + ngaygiobd_mtt + "' AND ngaygiokt <= '" + ngaygiokt_mtt + "') OR (ngaygiobd <= '" + ngaygiobd_mtt + "' AND ngaygiokt >= '" + ngaygiobd_mtt + "') OR (ngaygiobd <= '" + ngaygiokt_mtt + "' AND ngaygiokt >= '" + ngaygiokt_mtt + "'))";
-                                string getsql6 = "SELECT * FROM " + lbl_ID_CPU.Text + " WHERE makcb ='" + chuoi_sql(madv_kt) + "' AND manhom <>'1' AND madv <> '" + chuoi_sql(madv_mtt) + "'" + dk_time_tuyen;
+                                string getsql6 = "SELECT * FROM " + lbl_ID_CPU.Text + " WHERE makcb ='" + chuoi_sql(makcb_mtt) + "' AND manhom <>'1' AND madv <> '" + chuoi_sql(madv_mtt) + "'" + dk_time_tuyen;
                                 try
                                 {
                                     if (loai_kt == "HN")

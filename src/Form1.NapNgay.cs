@@ -64,7 +64,7 @@ namespace KIemTraHoSoV6
                     ngay_end = DateTime.ParseExact(txt_ngay_cb.Text, "dd/MM/yyyy", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd");
                 }
 
-                int rows_added = 0;
+                int rows_read = 0;
                 // Collects the INSERT statements from both passes. An empty string at the end
                 // means there is nothing to write.
                 string ins_all = "";
@@ -82,17 +82,17 @@ namespace KIemTraHoSoV6
                     // bound of 23:59:59 leaves out the fractional seconds after it.
                     string ss_kqw = " WHERE ((kq.ngayth >= CONVERT(datetime,'" + ngay_start + " 00:00:00',120) AND kq.ngayth <= CONVERT(datetime,'" + ngay_end + " 23:59:59',120)) OR (kq.ngaylam >= CONVERT(datetime,'" + ngay_start + " 00:00:00',120)) AND kq.ngaylam <= CONVERT(datetime,'" + ngay_end + " 23:59:59',120)) AND ngaykhopBC IS NULL AND tt.mathanhtoan in (select mathanhtoan from thanhtoanct where tienbh<>'0') ORDER BY " + ngay_th;
 
-                    string ss_hexq = ss_kq + "\r\n" + ss_kqf + "\r\n" + ss_kqw;
+                    string sql_kq = ss_kq + "\r\n" + ss_kqf + "\r\n" + ss_kqw;
                     // Holding Alt while starting shows the assembled query and offers to copy it.
                     if (ModifierKeys == Keys.Alt)
                     {
-                        if (MessageBox.Show(ss_hexq, "OK để copy 19", MessageBoxButtons.OKCancel) == DialogResult.OK)
+                        if (MessageBox.Show(sql_kq, "OK để copy 19", MessageBoxButtons.OKCancel) == DialogResult.OK)
                         {
-                            Clipboard.SetText(ss_hexq);
+                            Clipboard.SetText(sql_kq);
                         }
                     }
                     SqlConnection myConnection = new SqlConnection(connectstringHIS);
-                    SqlCommand MyCommand2 = new SqlCommand(ss_hexq, myConnection);
+                    SqlCommand MyCommand2 = new SqlCommand(sql_kq, myConnection);
                     try
                     {
                         myConnection.Open();
@@ -115,7 +115,7 @@ namespace KIemTraHoSoV6
                             string sqlkiemtrapt;
                             foreach (DataRow dr in table.Rows)
                             {
-                                rows_added++;
+                                rows_read++;
                                 j++;
                                 try
                                 {
@@ -201,7 +201,7 @@ namespace KIemTraHoSoV6
                                         // uses N'' so Vietnamese characters survive. The date
                                         // strings are already normalised to yyyy-MM-dd HH:mm:ss.
                                         string ins = $" INSERT INTO {lbl_ID_CPU.Text} (idtt,makcb, ngaychidinh, ngaygiobd, ngaygiokt,sophieu, manv, manvktv, tenhh,madv, mahh,manhom,batloitrung,ngayravien,so_phut_lam,mamay,makhoa,ngay_dk) VALUES ('{sql_chuoi(idtt)}','{sql_chuoi(makcb)}','{ngaychidinh}','{ngaygiobd}','{ngaygiokt}','{sql_chuoi(sophieu)}','{sql_chuoi(manv)}','{sql_chuoi(manvktv)}',N'{sql_chuoi(tenhh)}','{sql_chuoi(madv)}','{sql_chuoi(mahh)}','{sql_chuoi(manhom)}','{sql_chuoi(batloitrung)}','{ngayrv}','{sql_chuoi(so_phut_lam)}','{sql_chuoi(InstrumentID)}','{sql_chuoi(makkn)}','{ngay_dk}') ";
-                                        lbl_dv.Text = rows_added.ToString() + " - " + idtt + " - " + tenhh;
+                                        lbl_dv.Text = rows_read.ToString() + " - " + idtt + " - " + tenhh;
                                         i++;
 
                                         if (loai == "HN")
@@ -214,10 +214,10 @@ namespace KIemTraHoSoV6
                                         }
                                         // About every 20 rows the UI is pumped so the progress
                                         // labels repaint during this long synchronous loop.
-                                        // rows_added counts every row read, including skipped
+                                        // rows_read counts every row read, including skipped
                                         // ones, so the step falls on read rows and not on inserted
                                         // ones.
-                                        if (rows_added % 20 == 0)
+                                        if (rows_read % 20 == 0)
                                         {
                                             Thread.Sleep(1);
                                             Application.DoEvents();
@@ -231,9 +231,9 @@ namespace KIemTraHoSoV6
                                     MessageBox.Show("Lỗi: " + ex.Message, "*LỖI THỰC THI E023*", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     // After a row error, the user is offered the whole source
                                     // query to copy for diagnosis.
-                                    if (MessageBox.Show(ss_hexq, "5 (OK để copy)", MessageBoxButtons.OKCancel) == DialogResult.OK)
+                                    if (MessageBox.Show(sql_kq, "5 (OK để copy)", MessageBoxButtons.OKCancel) == DialogResult.OK)
                                     {
-                                        Clipboard.SetText(ss_hexq);
+                                        Clipboard.SetText(sql_kq);
                                     }
 
                                 }
@@ -249,7 +249,7 @@ namespace KIemTraHoSoV6
                     catch (Exception ex)
                     {
 
-                        MessageBox.Show(ss_hexq + "\r\n" + ex.Message, "*LỖI E032*", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(sql_kq + "\r\n" + ex.Message, "*LỖI E032*", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     myConnection.Close();
                 }
@@ -257,24 +257,24 @@ namespace KIemTraHoSoV6
                 {
                     // The procedure pass returns madoituong as well, and its INSERT adds that
                     // column. InstrumentID and manvktv are fixed as empty strings.
-                    string ss_tdccp = "SELECT pt.ngaybatdaumo ngaygiobd, pt.ngayketthucmo ngaygiokt, pt.makcb, dm.tendichvu tenhh, ptth.manv,tt.ngay ngaychidinh,'' manvktv, pt.sophieu, pt.sophieu sophieutt, pt.mahh, dm.mabhyt madv, tt.mathanhtoan idtt,dkrv.ngay ngayrv,'' InstrumentID, tt.makk makkn, dk.madoituong,dk.ngaydk ngay_dk ";
+                    string ss_pt = "SELECT pt.ngaybatdaumo ngaygiobd, pt.ngayketthucmo ngaygiokt, pt.makcb, dm.tendichvu tenhh, ptth.manv,tt.ngay ngaychidinh,'' manvktv, pt.sophieu, pt.sophieu sophieutt, pt.mahh, dm.mabhyt madv, tt.mathanhtoan idtt,dkrv.ngay ngayrv,'' InstrumentID, tt.makk makkn, dk.madoituong,dk.ngaydk ngay_dk ";
                     // Joining phauthuatthuchien yields one row per performer, so a procedure with
                     // several performers produces several INSERTs.
-                    string ss_tdccpf = " FROM phauthuat pt LEFT JOIN dmdichvu dm on dm.mahh = pt.mahh JOIN phauthuatthuchien ptth on ptth.maphauthuat = pt.maphauthuat JOIN thanhtoan tt on tt.mathanhtoan = pt.mathanhtoan LEFT JOIN dangkyravien dkrv ON dkrv.makcb = tt.makcb JOIN dangky dk on dk.makcb = tt.makcb ";
+                    string ss_ptf = " FROM phauthuat pt LEFT JOIN dmdichvu dm on dm.mahh = pt.mahh JOIN phauthuatthuchien ptth on ptth.maphauthuat = pt.maphauthuat JOIN thanhtoan tt on tt.mathanhtoan = pt.mathanhtoan LEFT JOIN dangkyravien dkrv ON dkrv.makcb = tt.makcb JOIN dangky dk on dk.makcb = tt.makcb ";
                     // This WHERE has both date branches fully parenthesised and has no ngaykhopBC
                     // filter.
-                    string ss_tdccpw = " WHERE  ((pt.ngaybatdaumo >= CONVERT(datetime,'" + ngay_start + " 00:00:00',120) AND pt.ngaybatdaumo <= CONVERT(datetime,'" + ngay_end + " 23:59:59',120)) OR (pt.ngayketthucmo >= CONVERT(datetime,'" + ngay_start + " 00:00:00',120) AND pt.ngayketthucmo <= CONVERT(datetime,'" + ngay_end + " 23:59:59',120))) AND tt.mathanhtoan in (select mathanhtoan from thanhtoanct where tienbh<>'0') ORDER BY pt.ngaybatdaumo";
+                    string ss_ptw = " WHERE  ((pt.ngaybatdaumo >= CONVERT(datetime,'" + ngay_start + " 00:00:00',120) AND pt.ngaybatdaumo <= CONVERT(datetime,'" + ngay_end + " 23:59:59',120)) OR (pt.ngayketthucmo >= CONVERT(datetime,'" + ngay_start + " 00:00:00',120) AND pt.ngayketthucmo <= CONVERT(datetime,'" + ngay_end + " 23:59:59',120))) AND tt.mathanhtoan in (select mathanhtoan from thanhtoanct where tienbh<>'0') ORDER BY pt.ngaybatdaumo";
 
-                    string ss_hecb = ss_tdccp + "\r\n" + ss_tdccpf + "\r\n" + ss_tdccpw;
+                    string sql_pt = ss_pt + "\r\n" + ss_ptf + "\r\n" + ss_ptw;
                     if (ModifierKeys == Keys.Alt)
                     {
-                        if (MessageBox.Show(ss_hecb, "OK để copy SQL_CODE_PTTT", MessageBoxButtons.OKCancel) == DialogResult.OK)
+                        if (MessageBox.Show(sql_pt, "OK để copy SQL_CODE_PTTT", MessageBoxButtons.OKCancel) == DialogResult.OK)
                         {
-                            Clipboard.SetText(ss_hecb);
+                            Clipboard.SetText(sql_pt);
                         }
                     }
                     SqlConnection myConnection_ptth = new SqlConnection(connectstringHIS);
-                    SqlCommand MyCommand2_ptth = new SqlCommand(ss_hecb, myConnection_ptth);
+                    SqlCommand MyCommand2_ptth = new SqlCommand(sql_pt, myConnection_ptth);
                     // Open sits outside the try, so a connection failure here goes to the outer
                     // catch, and the batch collected by the first pass is never written.
                     myConnection_ptth.Open();
@@ -302,7 +302,7 @@ namespace KIemTraHoSoV6
                             string sqlkiemtrapt;
                             foreach (DataRow dr in table_ptth.Rows)
                             {
-                                rows_added++;
+                                rows_read++;
                                 i_st++;
 
                                 try
@@ -381,7 +381,7 @@ namespace KIemTraHoSoV6
                                         {
                                             lbl_dv.Text = "Thực hiên nạp dữ liệu PTTT: " + table_ptth.Rows.Count.ToString() + "/" + i_st.ToString();
                                         }
-                                        if (rows_added % 20 == 0)
+                                        if (rows_read % 20 == 0)
                                         {
                                             Thread.Sleep(1);
                                             Application.DoEvents();
@@ -393,9 +393,9 @@ namespace KIemTraHoSoV6
                                 {
 
                                     MessageBox.Show("Lỗi: " + ex.Message, "*LỖI THỰC THI E021*", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    if (MessageBox.Show(ss_hecb, "7 (OK để copy)", MessageBoxButtons.OKCancel) == DialogResult.OK)
+                                    if (MessageBox.Show(sql_pt, "7 (OK để copy)", MessageBoxButtons.OKCancel) == DialogResult.OK)
                                     {
-                                        Clipboard.SetText(ss_hecb);
+                                        Clipboard.SetText(sql_pt);
                                     }
                                 }
 
@@ -405,10 +405,10 @@ namespace KIemTraHoSoV6
 
 
                         }
-                        // rows_added counts rows read in both passes, so the message appears only
+                        // rows_read counts rows read in both passes, so the message appears only
                         // when neither pass returned any rows. It is checked only when this pass
                         // runs.
-                        if (rows_added == 0)
+                        if (rows_read == 0)
                         {
                             MessageBox.Show("Không có dữ liệu trong khoảng báo cáo", "Thông báo");
                         }

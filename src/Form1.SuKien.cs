@@ -67,9 +67,9 @@ private void KiemTra_ICD()
         txt_chan_doan.Text = string.Join(";", dsICD);
 
         // Kiểm tra giới tính 
-        List<string> lstLoga = _ktBenh.KiemTraICDTheoPhai(dsICD, phai);
-        foreach (string chdoan in lstLoga)
-            richTextBox_loi_kham_benh.AppendText("❌ " + chdoan + "\r\n");
+        List<string> lstLoiPhai = _ktBenh.KiemTraICDTheoPhai(dsICD, phai);
+        foreach (string loi in lstLoiPhai)
+            richTextBox_loi_kham_benh.AppendText("❌ " + loi + "\r\n");
 
         // Kiểm tra đối tượng 1.16
         string loi116 = _ktBenh.KiemTra_1_16_PL2(maDT, dsICD);
@@ -104,7 +104,7 @@ private void KiemTra_ICD()
         {
             // The helper answers with the literal text "Không tồn tại" when a code is not listed,
             // so any other answer counts as a match. One match is enough.
-            if (HamDungChung.GetMaBenhPL2(maBenhInput.Trim()) != "Không tồn tại")
+            if (HamDungChung.GetTenBenhPL2(maBenhInput.Trim()) != "Không tồn tại")
             {
                 matchPL2 = true;
                 break;
@@ -455,9 +455,9 @@ public void KiemTraCuoi()
     {
         connectstringHIS = ConfigurationManager.ConnectionStrings["DB1"].ConnectionString;
         SqlConnectionStringBuilder b = new SqlConnectionStringBuilder(connectstringHIS);
-        A1 = b.DataSource;
-        A2 = b.UserID;
-        A3 = b.Password;
+        serverHIS = b.DataSource;
+        userHIS = b.UserID;
+        matkhauHIS = b.Password;
         textBox_data_HIS.Text = b.InitialCatalog;
     }
 
@@ -756,10 +756,10 @@ public void KiemTraCuoi()
 
         // This button builds its own connection from stored server parts, replacing the string set
         // when the form was shown.
-        connectstringgiamdinh = "Data Source=" + A1 + ";"
+        connectstringgiamdinh = "Data Source=" + serverHIS + ";"
         + "Initial Catalog=" + txt_data_giamdinh.Text + ";"
-        + "User ID=" + A2 + ";"
-        + "Password=" + A3 + ";";
+        + "User ID=" + userHIS + ";"
+        + "Password=" + matkhauHIS + ";";
 
         SqlConnection connect = new SqlConnection(connectstringgiamdinh);
 
@@ -818,9 +818,9 @@ public void KiemTraCuoi()
             }
             SqlCommand cmd = new SqlCommand(sql + " ORDER BY ngay", connect);
             cmd.Parameters.AddRange(parameters.ToArray());
-            var ds = new SqlDataAdapter(cmd);
+            var da = new SqlDataAdapter(cmd);
             DataTable dataTable = new DataTable();
-            ds.Fill(dataTable);
+            da.Fill(dataTable);
             dataGridView_LOG.DataSource = dataTable;
 
         }

@@ -138,7 +138,7 @@ namespace KIemTraHoSoV6
                 string dbGD = HamDungChung.ChangeDatabase(connectstringHIS, txt_data_giamdinh.Text);
                 // The per-machine table name is built from the label text plus "_BS", so each
                 // workstation drops only its own table.
-                string tablePLU = lbl_ID_CPU.Text + "_BS";
+                string tableBS = lbl_ID_CPU.Text + "_BS";
 
                 using (SqlConnection conn = new SqlConnection(dbGD))
                 {
@@ -148,10 +148,10 @@ namespace KIemTraHoSoV6
                     // parameter, so the name is bracket-quoted with any "]" doubled.
                     string dropSql = $@"
             IF OBJECT_ID(@tableName, N'U') IS NOT NULL
-                DROP TABLE [{tablePLU.Replace("]", "]]")}]";
+                DROP TABLE [{tableBS.Replace("]", "]]")}]";
                     using (SqlCommand cmd = new SqlCommand(dropSql, conn))
                     {
-                        cmd.Parameters.Add("@tableName", SqlDbType.NVarChar).Value = tablePLU;
+                        cmd.Parameters.Add("@tableName", SqlDbType.NVarChar).Value = tableBS;
                         cmd.ExecuteNonQuery();
                     }
                 }

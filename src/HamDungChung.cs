@@ -127,7 +127,7 @@ namespace KiemTraHoSoV6
         /// Tên bệnh trong MaBenhPL2.xml (Phụ lục 2 - TT01/2025/TT-BYT), so theo mã cha như
         /// KiemTraMaBenh (A89.9 => A89); "Không tồn tại" khi không có.
         /// </summary>
-        public static string GetMaBenhPL2(string code)
+        public static string GetTenBenhPL2(string code)
         {
             return new KiemTraMaBenh(null).TenBenhPL2(code) ?? "Không tồn tại";
         }

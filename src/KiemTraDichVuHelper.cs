@@ -75,11 +75,11 @@ namespace KIemTraHoSoV6
                 }
 
                 // === Kiểm tra ngày chỉ định vào ngày nghỉ ===
-                string ngaynoitru = dgv.Rows[i].Cells["ngay"].Value == null ? ""
+                string ngayChiDinh = dgv.Rows[i].Cells["ngay"].Value == null ? ""
                                   : DateTime.Parse(dgv.Rows[i].Cells["ngay"].Value.ToString()).ToString("yyyyMMdd");
                 // NGAY_XIN_NGHI is matched as text, so the order day in yyyyMMdd form only needs
                 // to appear anywhere inside it.
-                if (!string.IsNullOrEmpty(ngayXinNghi) && ngayXinNghi.Contains(ngaynoitru))
+                if (!string.IsNullOrEmpty(ngayXinNghi) && ngayXinNghi.Contains(ngayChiDinh))
                 {
                     sb.AppendLine($"STT {stt} | Ngày {khungGio} | Phiếu {sophieu} | {tendv} ({mabhyt}) → Chỉ định vào ngày nghỉ");
                 }
@@ -149,16 +149,16 @@ namespace KIemTraHoSoV6
                 string manhom5937 = dgv.Rows[i].Cells["manhom5937"].Value?.ToString().Trim() ?? "";
                 // Each flag records whether its date parsed; the later checks compare two dates
                 // only when both flags are true.
-                bool isMaBarcode = DateTime.TryParse(row.Cells["ngaykhopBC"]?.Value?.ToString(), out DateTime ngayKhopBC);
-                bool isMaYL = DateTime.TryParse(row.Cells["ngay"]?.Value?.ToString(), out DateTime ngayYLenh);
-                bool isMaUN1 = DateTime.TryParse(row.Cells["ngayth"]?.Value?.ToString(), out DateTime ngayTH);
-                bool isMaUN2 = DateTime.TryParse(row.Cells["ngaytrakq"]?.Value?.ToString(), out DateTime ngayTraKQ);
-                bool isMaUN3 = DateTime.TryParse(row.Cells["ngaylam"]?.Value?.ToString(), out DateTime ngayTLam);
+                bool coNgayKhopBC = DateTime.TryParse(row.Cells["ngaykhopBC"]?.Value?.ToString(), out DateTime ngayKhopBC);
+                bool coNgayYLenh = DateTime.TryParse(row.Cells["ngay"]?.Value?.ToString(), out DateTime ngayYLenh);
+                bool coNgayTH = DateTime.TryParse(row.Cells["ngayth"]?.Value?.ToString(), out DateTime ngayTH);
+                bool coNgayTraKQ = DateTime.TryParse(row.Cells["ngaytrakq"]?.Value?.ToString(), out DateTime ngayTraKQ);
+                bool coNgayLam = DateTime.TryParse(row.Cells["ngaylam"]?.Value?.ToString(), out DateTime ngayLam);
                 
                 string khungGio = "";
                 // khungGio stays empty unless both the performance date and the result date
                 // parsed.
-                if (isMaUN1 & isMaUN2)
+                if (coNgayTH & coNgayTraKQ)
                 {
                     khungGio = $"{ngayTH:HH:mm dd/MM/yyyy} - {ngayTraKQ:HH:mm dd/MM/yyyy}";
                 }
@@ -188,23 +188,23 @@ namespace KIemTraHoSoV6
                     }
                 }
                 //============================================================================
-                if (!isMaYL) sb.AppendLine($"STT {stt} | Phiếu {sophieu} | {tendv} ({mabhyt}) → ❌ Thiếu NGÀY Y LỆNH");
-                if (!isMaUN1) sb.AppendLine($"STT {stt} | Phiếu {sophieu} | {tendv} ({mabhyt}) → ❌ Thiếu NGÀY THỰC HIỆN");
-                if (!isMaUN2) sb.AppendLine($"STT {stt} | Phiếu {sophieu} | {tendv} ({mabhyt}) → ❌ Thiếu NGÀY TRẢ KẾT QUẢ");
+                if (!coNgayYLenh) sb.AppendLine($"STT {stt} | Phiếu {sophieu} | {tendv} ({mabhyt}) → ❌ Thiếu NGÀY Y LỆNH");
+                if (!coNgayTH) sb.AppendLine($"STT {stt} | Phiếu {sophieu} | {tendv} ({mabhyt}) → ❌ Thiếu NGÀY THỰC HIỆN");
+                if (!coNgayTraKQ) sb.AppendLine($"STT {stt} | Phiếu {sophieu} | {tendv} ({mabhyt}) → ❌ Thiếu NGÀY TRẢ KẾT QUẢ");
                 // The work date is only required when manhom5937 is "2".
-                if (!isMaUN3 & manhom5937 == "2") sb.AppendLine($"STT {stt} | Phiếu {sophieu} | {tendv} ({mabhyt}) → ❌ Thiếu NGÀY LÀM");
+                if (!coNgayLam & manhom5937 == "2") sb.AppendLine($"STT {stt} | Phiếu {sophieu} | {tendv} ({mabhyt}) → ❌ Thiếu NGÀY LÀM");
 
                 // The parse flags are already computed, so the non-short-circuit & only combines
                 // them and calls nothing.
-                if (isMaBarcode & isMaUN1 && ngayKhopBC > ngayTH) sb.AppendLine($"STT {stt} | Ngày {khungGio} | Phiếu {sophieu} | {tendv} ({mabhyt}) → ❌ Ngày khớp Barcode ({ngayKhopBC:dd/MM HH:mm}) > ngày thực hiện ({ngayTH:dd/MM HH:mm})");
-                if (isMaYL & isMaUN1 && ngayYLenh > ngayTH) sb.AppendLine($"STT {stt} | Ngày {khungGio} | Phiếu {sophieu} | {tendv} ({mabhyt}) → ❌ Ngày y lệnh ({ngayYLenh:dd/MM HH:mm}) > ngày thực hiện ({ngayTH:dd/MM HH:mm})");
-                if (isMaYL & isMaUN2 && ngayYLenh > ngayTraKQ) sb.AppendLine($"STT {stt} | Ngày {khungGio} | Phiếu {sophieu} | {tendv} ({mabhyt}) → ❌ Ngày y lệnh ({ngayYLenh:dd/MM HH:mm}) > ngày trả KQ ({ngayTraKQ:dd/MM HH:mm})");
-                if (isMaUN1 & isMaUN2 && ngayTH > ngayTraKQ) sb.AppendLine($"STT {stt} | Ngày {khungGio} | Phiếu {sophieu} | {tendv} ({mabhyt}) → ❌ Ngày thực hiện ({ngayTH:dd/MM HH:mm}) > ngày trả KQ ({ngayTraKQ:dd/MM HH:mm})");
-                if (isMaUN1 & isMaUN3 && ngayTH > ngayTLam & manhom5937 == "2") sb.AppendLine($"STT {stt} | Ngày {khungGio} | Phiếu {sophieu} | {tendv} ({mabhyt}) → ❌ Ngày thực hiện ({ngayTH:dd/MM HH:mm}) > ngày làm ({ngayTLam:dd/MM HH:mm})");
+                if (coNgayKhopBC & coNgayTH && ngayKhopBC > ngayTH) sb.AppendLine($"STT {stt} | Ngày {khungGio} | Phiếu {sophieu} | {tendv} ({mabhyt}) → ❌ Ngày khớp Barcode ({ngayKhopBC:dd/MM HH:mm}) > ngày thực hiện ({ngayTH:dd/MM HH:mm})");
+                if (coNgayYLenh & coNgayTH && ngayYLenh > ngayTH) sb.AppendLine($"STT {stt} | Ngày {khungGio} | Phiếu {sophieu} | {tendv} ({mabhyt}) → ❌ Ngày y lệnh ({ngayYLenh:dd/MM HH:mm}) > ngày thực hiện ({ngayTH:dd/MM HH:mm})");
+                if (coNgayYLenh & coNgayTraKQ && ngayYLenh > ngayTraKQ) sb.AppendLine($"STT {stt} | Ngày {khungGio} | Phiếu {sophieu} | {tendv} ({mabhyt}) → ❌ Ngày y lệnh ({ngayYLenh:dd/MM HH:mm}) > ngày trả KQ ({ngayTraKQ:dd/MM HH:mm})");
+                if (coNgayTH & coNgayTraKQ && ngayTH > ngayTraKQ) sb.AppendLine($"STT {stt} | Ngày {khungGio} | Phiếu {sophieu} | {tendv} ({mabhyt}) → ❌ Ngày thực hiện ({ngayTH:dd/MM HH:mm}) > ngày trả KQ ({ngayTraKQ:dd/MM HH:mm})");
+                if (coNgayTH & coNgayLam && ngayTH > ngayLam & manhom5937 == "2") sb.AppendLine($"STT {stt} | Ngày {khungGio} | Phiếu {sophieu} | {tendv} ({mabhyt}) → ❌ Ngày thực hiện ({ngayTH:dd/MM HH:mm}) > ngày làm ({ngayLam:dd/MM HH:mm})");
 
 
                 // === Kiểm tra ngày chỉ định vào ngày nghỉ ===
-                if (isMaYL && !string.IsNullOrEmpty(ngayXinNghi) && ngayXinNghi.Contains(ngayYLenh.ToString("yyyyMMdd")))
+                if (coNgayYLenh && !string.IsNullOrEmpty(ngayXinNghi) && ngayXinNghi.Contains(ngayYLenh.ToString("yyyyMMdd")))
                     sb.AppendLine($"STT {stt} | Phiếu {sophieu} | {tendv} ({mabhyt}) → ❌ Chỉ định vào ngày nghỉ ({ngayYLenh:dd/MM/yyyy})");
 
                 /// === Kiểm tra MÃ MÁY THỰC HIỆN
@@ -230,7 +230,7 @@ namespace KIemTraHoSoV6
                 }
 
                 // === Kiểm tra máy trùng ===
-                if (!string.IsNullOrEmpty(InstrumentID) & isMaUN1 & isMaUN2 && Nhom != "XN")
+                if (!string.IsNullOrEmpty(InstrumentID) & coNgayTH & coNgayTraKQ && Nhom != "XN")
                 {
                     // Overlaps use the parsed performance and result dates, but the message shows
                     // the raw cell text and mamay130.
@@ -354,8 +354,8 @@ namespace KIemTraHoSoV6
                     if (thucTe < so_phut_lam1)
                     {
                         string ngay = "";
-                        if (DateTime.TryParse(dgv.Rows[i].Cells["ngayth"].Value?.ToString(), out DateTime dtIndex))
-                            ngay = dtIndex.ToString("dd/MM/yyyy");
+                        if (DateTime.TryParse(dgv.Rows[i].Cells["ngayth"].Value?.ToString(), out DateTime ngayTH))
+                            ngay = ngayTH.ToString("dd/MM/yyyy");
 
                         double thieu = so_phut_lam1 - thucTe;
                         // thucTe is printed unrounded here, e.g. 12.5 rather than 13.
@@ -384,9 +384,9 @@ namespace KIemTraHoSoV6
                         string makcbTrung = row["makcb"].ToString();
                         string servicestart1 = row["ngayth"].ToString();
                         string serviceend1 = row["ngaytrakq"].ToString();
-                        string tennguoicu = row["tenbhyt"].ToString();
+                        string tenTrung = row["tenbhyt"].ToString();
                         sb.AppendLine($"STT {stt} | Ngày {servicestart} - {serviceend}| Phiếu {sophieu} | {tendv} " +
-                                     $"\r\n→ Máy [{mayCLS}] trùng giờ với BN {makcbTrung} [{tennguoicu} - {servicestart1} - {serviceend1}]\r\n");
+                                     $"\r\n→ Máy [{mayCLS}] trùng giờ với BN {makcbTrung} [{tenTrung} - {servicestart1} - {serviceend1}]\r\n");
                     }
                 }
             }

@@ -45,7 +45,7 @@ namespace KiemTraHoSoV6
                     try
                     {
                         string makk = row.Cells["MAKK"]?.Value?.ToString();
-                        string mapKhoa = row.Cells["MAPHONG"]?.Value?.ToString();
+                        string maPhong = row.Cells["MAPHONG"]?.Value?.ToString();
                         string maGiuong = row.Cells["MAGIUONG"]?.Value?.ToString();
                         string makcb = row.Cells["MAKCB"]?.Value?.ToString();
                         string sophieuCuaToi = row.Cells["sophieu"]?.Value?.ToString();
@@ -79,7 +79,7 @@ namespace KiemTraHoSoV6
                         using (SqlCommand cmd = new SqlCommand(sql, conn))
                         {
                             cmd.Parameters.AddWithValue("@makk", makk);
-                            cmd.Parameters.AddWithValue("@maphong", mapKhoa);
+                            cmd.Parameters.AddWithValue("@maphong", maPhong);
                             cmd.Parameters.AddWithValue("@magiuong", maGiuong);
                             cmd.Parameters.AddWithValue("@makcb", makcb);
                             cmd.Parameters.AddWithValue("@TuMoi", tuMoi);
@@ -90,7 +90,7 @@ namespace KiemTraHoSoV6
                             // itself runs with the parameters above.
                             string sqlThucTe = sql
                                 .Replace("@makk", "'" + makk + "'")
-                                .Replace("@maphong", "'" + mapKhoa + "'")
+                                .Replace("@maphong", "'" + maPhong + "'")
                                 .Replace("@magiuong", "'" + maGiuong + "'")
                                 .Replace("@makcb", "'" + makcb + "'")
                                 .Replace("@TuMoi", string.Format("'{0:yyyy-MM-dd HH:mm:ss}'", tuMoi))

@@ -8,11 +8,11 @@ namespace KiemTraHoSoV6
 {
     public class KiemTraMaBenh
     {
-        private string _conn;
+        private string _connectionString;
 
         public KiemTraMaBenh(string connectionString)
         {
-            _conn = connectionString;
+            _connectionString = connectionString;
         }
 
         /// <summary>
@@ -25,7 +25,7 @@ namespace KiemTraHoSoV6
 
             string sql = "SELECT mabenh FROM chandoan WHERE makcb = @makcb";
 
-            using (SqlConnection conn = new SqlConnection(_conn))
+            using (SqlConnection conn = new SqlConnection(_connectionString))
             using (SqlCommand cmd = new SqlCommand(sql, conn))
             {
                 cmd.Parameters.AddWithValue("@makcb", makcb);

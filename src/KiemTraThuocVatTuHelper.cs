@@ -27,16 +27,16 @@ namespace KiemTraHoSoV6
                 string ngayXinNghi = row.Cells["NGAY_XIN_NGHI"].Value?.ToString() ?? "";
                 string mabschidinh = row.Cells["mabschidinh"].Value?.ToString() ?? "";
                 string tenbschidinh = row.Cells["bschidinh"].Value?.ToString() ?? "";
-                bool isMaYL = DateTime.TryParse(row.Cells["ngay"].Value?.ToString(), out DateTime ngayYLenh);
+                bool coNgayYLenh = DateTime.TryParse(row.Cells["ngay"].Value?.ToString(), out DateTime ngayYLenh);
 
-                if (!isMaYL) sb.AppendLine($"STT {stt} | Phiếu {sophieu} | {ten} ({mabhyt}) → ❌ Thiếu NGÀY Y LỆNH");
+                if (!coNgayYLenh) sb.AppendLine($"STT {stt} | Phiếu {sophieu} | {ten} ({mabhyt}) → ❌ Thiếu NGÀY Y LỆNH");
                 if (daky == "") sb.AppendLine($"STT {stt} | Phiếu {sophieu} | {ten} ({mabhyt}) → ❌ Phiếu chưa ký số");
 
                 // NGAY_XIN_NGHI holds the doctor's leave days as yyyyMMdd text.
-                if (isMaYL && !string.IsNullOrEmpty(ngayXinNghi) && ngayXinNghi.Contains(ngayYLenh.ToString("yyyyMMdd")))
+                if (coNgayYLenh && !string.IsNullOrEmpty(ngayXinNghi) && ngayXinNghi.Contains(ngayYLenh.ToString("yyyyMMdd")))
                     sb.AppendLine($"STT {stt} | Phiếu {sophieu} | {ten} ({mabhyt}) → ❌ Chỉ định vào ngày nghỉ ({ngayYLenh:dd/MM/yyyy})");
 
-                if (isMaYL && !string.IsNullOrEmpty(mabschidinh))
+                if (coNgayYLenh && !string.IsNullOrEmpty(mabschidinh))
                 {
                     string ketQuaBacSiDungPT = HamDungChung.KiemTraChiDinhDangPhauThuat(
                         ID_CPU, HamDungChung.ChangeDatabase(connectionHIS, dbGiamDinh), ngayYLenh, mabschidinh, makcb);

@@ -316,9 +316,9 @@ namespace KiemTraHoSoV6.Tests
         [InlineData("I10", "Bệnh lý tăng huyết áp vô căn (nguyên phát)")]
         [InlineData("K29.7", "Không tồn tại")]
         [InlineData("", "Không tồn tại")]
-        public void GetMaBenhPL2_NameByParentCode_FromTheFileBesideTheProgram(string code, string expected)
+        public void GetTenBenhPL2_NameByParentCode_FromTheFileBesideTheProgram(string code, string expected)
         {
-            Assert.Equal(expected, HamDungChung.GetMaBenhPL2(code));
+            Assert.Equal(expected, HamDungChung.GetTenBenhPL2(code));
         }
     }
 }
