@@ -129,7 +129,7 @@ namespace KIemTraHoSoV6
                             // Duration in whole minutes, counted inclusively: the cast truncates
                             // and then 1 is added. Example: 08:00:00 to 08:14:59 is 14.98 minutes,
                             // giving 14 + 1 = 15.
-                            int tgdt = int.Parse(((int)DateTime.Parse(ngaygiokt_mtt).Subtract(bd).TotalMinutes + 1).ToString());
+                            int tgdt = (int)DateTime.Parse(ngaygiokt_mtt).Subtract(bd).TotalMinutes + 1;
 
                             string so_phut_lam = "";
                             // so_phut_lam is the required minutes for this row, read again from
@@ -229,7 +229,7 @@ namespace KIemTraHoSoV6
                                    
                                     // Excludes group "1" and records with the same idtt, so a
                                     // service never clashes with itself.
-                                    string getsql5 = "SELECT * FROM " + lbl_ID_CPU.Text + " WHERE manhom <>'1' " + dk_trung_manv_manvktv + " AND idtt <> '" + chuoi_sql(idtt_mtt) + "' AND " + dk_time_tuyen + "";
+                                    string getsql5 = "SELECT * FROM " + lbl_ID_CPU.Text + " WHERE manhom <>'1' " + dk_trung_manv_manvktv + " AND idtt <> '" + chuoi_sql(idtt_mtt) + "' AND " + dk_time_tuyen;
                                     {
                                         // Holding Alt while the check runs shows the built SQL and
                                         // offers to copy it to the clipboard.
@@ -251,7 +251,7 @@ namespace KIemTraHoSoV6
                                         // Returned rows are kept only if they are outside group
                                         // "1" and have batloitrung "1". On a clash the grid
                                         // scrolls to and selects row k.
-                                        if (dt5.Rows.Count.ToString() != "0")
+                                        if (dt5.Rows.Count != 0)
                                         {
                                             foreach (DataRow dsr5 in dt5.Rows)
                                             {
@@ -331,7 +331,7 @@ namespace KIemTraHoSoV6
                                         SqlDataAdapter adapter6 = new SqlDataAdapter(sql6);
                                         DataTable dt6 = new DataTable();
                                         adapter6.Fill(dt6);
-                                        if (dt6.Rows.Count.ToString() != "0")
+                                        if (dt6.Rows.Count != 0)
                                         {
                                             foreach (DataRow dsr6 in dt6.Rows)
                                             {
@@ -366,26 +366,22 @@ namespace KIemTraHoSoV6
                         // each later row's batch also runs every earlier row's statements again.
                         if (update_info_ngay != "")
                         {
-                            string up_str2 = "\r\n UPDATE " + lbl_ID_CPU.Text + " set ketqua = N'" + chuoi_sql(update_info_ngay) + "' WHERE stt= '" + chuoi_sql(tt) + "' ";
-                            all_update = all_update + up_str2;
+                            all_update += "\r\n UPDATE " + lbl_ID_CPU.Text + " set ketqua = N'" + chuoi_sql(update_info_ngay) + "' WHERE stt= '" + chuoi_sql(tt) + "' ";
                         }
                         if (tensv_trung != "")
                         {
-                            string up_str3 = "\r\n UPDATE " + lbl_ID_CPU.Text + " set trung = N'" + chuoi_sql(tensv_trung) + "' WHERE stt= '" + chuoi_sql(tt) + "'";
-                            all_update = all_update + up_str3;
+                            all_update += "\r\n UPDATE " + lbl_ID_CPU.Text + " set trung = N'" + chuoi_sql(tensv_trung) + "' WHERE stt= '" + chuoi_sql(tt) + "'";
                         }
                         if (tensv_dongthoi != "")
                         {
-                            string up_str4 = "\r\n UPDATE " + lbl_ID_CPU.Text + " set dongthoi = N'" + chuoi_sql(tensv_dongthoi) + "' WHERE stt= '" + chuoi_sql(tt) + "'";
-                            all_update = all_update + up_str4;
+                            all_update += "\r\n UPDATE " + lbl_ID_CPU.Text + " set dongthoi = N'" + chuoi_sql(tensv_dongthoi) + "' WHERE stt= '" + chuoi_sql(tt) + "'";
                         }
 
                         // A row with only clash or simultaneous findings still gets a non-empty
                         // ketqua, so loc_loi lists it.
                         if (update_info_ngay == "" && (tensv_trung != "" || tensv_dongthoi != ""))
                         {
-                            string up_str5 = "\r\n UPDATE " + lbl_ID_CPU.Text + " set ketqua = N'Lỗi: ' WHERE stt= '" + chuoi_sql(tt) + "' ";
-                            all_update = all_update + up_str5;
+                            all_update += "\r\n UPDATE " + lbl_ID_CPU.Text + " set ketqua = N'Lỗi: ' WHERE stt= '" + chuoi_sql(tt) + "' ";
                         }
 
                         if (all_update != "")
@@ -416,7 +412,7 @@ namespace KIemTraHoSoV6
                     SqlDataAdapter adapter = new SqlDataAdapter(sql);
                     DataTable dt = new DataTable();
                     adapter.Fill(dt);
-                    if (dt.Rows.Count.ToString() != "0")
+                    if (dt.Rows.Count != 0)
                     {
                         foreach (DataRow dsr in dt.Rows)
                         {
@@ -455,7 +451,7 @@ namespace KIemTraHoSoV6
                                     DateTime bd =  DateTime.Parse(ngaygiobd);
                                     // Same inclusive minute count as in "HN": 08:00 to 08:14 gives
                                     // 14 + 1 = 15.
-                                    int tgdt = int.Parse(((int)DateTime.Parse(ngaygiokt).Subtract(bd).TotalMinutes).ToString()) + 1;
+                                    int tgdt = (int)DateTime.Parse(ngaygiokt).Subtract(bd).TotalMinutes + 1;
                                    
                                     string so_phut_lam = "";
                                     try
@@ -516,7 +512,7 @@ namespace KIemTraHoSoV6
                                             SqlDataAdapter adapter5 = new SqlDataAdapter(sql5);
                                             DataTable dt5 = new DataTable();
                                             adapter5.Fill(dt5);
-                                            if (dt5.Rows.Count.ToString() != "0")
+                                            if (dt5.Rows.Count != 0)
                                             {
                                                 foreach (DataRow dsr5 in dt5.Rows)
                                                 {
@@ -530,7 +526,6 @@ namespace KIemTraHoSoV6
                                                         lbl_st.Text = dem.ToString() + " - " + tendv;
                                                         string manhom1 = dsr5["manhom"].ToString();
                                                         string trung_gio1 = dsr5["batloitrung"].ToString();
-                                                        string stt1 = dsr5["stt"].ToString();
                                                         DateTime bd_bd = DateTime.Parse(dsr5["ngaygiobd"].ToString());
                                                         DateTime bd_kt = DateTime.Parse(dsr5["ngaygiokt"].ToString());
                                                         DateTime kt_bd = DateTime.Parse(ngaygiobd);
@@ -679,7 +674,7 @@ namespace KIemTraHoSoV6
                                                 SqlDataAdapter adapter6 = new SqlDataAdapter(sql6);
                                                 DataTable dt6 = new DataTable();
                                                 adapter6.Fill(dt6);
-                                                if (dt6.Rows.Count.ToString() != "0")
+                                                if (dt6.Rows.Count != 0)
                                                 {
                                                     foreach (DataRow dsr6 in dt6.Rows)
                                                     {
@@ -697,14 +692,7 @@ namespace KIemTraHoSoV6
                                                             {
                                                                 if (ketqua.IndexOf("đồng") == -1)
                                                                 {
-                                                                    if (ketqua == "")
-                                                                    {
-                                                                        ketqua = ketqua + ", " + "Thực hiện đồng thời: ";
-                                                                    }
-                                                                    else
-                                                                    {
-                                                                        ketqua = ketqua + ", " + "Thực hiện đồng thời: ";
-                                                                    }
+                                                                    ketqua = ketqua + ", " + "Thực hiện đồng thời: ";
                                                                 }
                                                                 else
                                                                 {

@@ -43,7 +43,6 @@ namespace KIemTraHoSoV6
 
 
             SqlConnection myConnection2 = new SqlConnection(connectstringgiamdinh);
-            int i = 0;
             try
             {
                 // The working table is prepared before any rows are read, because every INSERT
@@ -61,7 +60,7 @@ namespace KIemTraHoSoV6
                 if (loai == "CB")
                 {
                     ngay_start = DateTime.ParseExact(txt_ngay_cb.Text, "dd/MM/yyyy", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd");
-                    ngay_end = DateTime.ParseExact(txt_ngay_cb.Text, "dd/MM/yyyy", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd");
+                    ngay_end = ngay_start;
                 }
 
                 int rows_read = 0;
@@ -104,9 +103,7 @@ namespace KIemTraHoSoV6
                         MyDA.SelectCommand = MyCommand2;
                         DataTable table = new DataTable();
                         MyDA.Fill(table);
-                        // Compares the row count as text, which amounts to checking for a non-zero
-                        // count.
-                        if (table.Rows.Count.ToString() != "0")
+                        if (table.Rows.Count != 0)
                         {
 
                             int j = 0;
@@ -202,7 +199,6 @@ namespace KIemTraHoSoV6
                                         // strings are already normalised to yyyy-MM-dd HH:mm:ss.
                                         string ins = $" INSERT INTO {lbl_ID_CPU.Text} (idtt,makcb, ngaychidinh, ngaygiobd, ngaygiokt,sophieu, manv, manvktv, tenhh,madv, mahh,manhom,batloitrung,ngayravien,so_phut_lam,mamay,makhoa,ngay_dk) VALUES ('{sql_chuoi(idtt)}','{sql_chuoi(makcb)}','{ngaychidinh}','{ngaygiobd}','{ngaygiokt}','{sql_chuoi(sophieu)}','{sql_chuoi(manv)}','{sql_chuoi(manvktv)}',N'{sql_chuoi(tenhh)}','{sql_chuoi(madv)}','{sql_chuoi(mahh)}','{sql_chuoi(manhom)}','{sql_chuoi(batloitrung)}','{ngayrv}','{sql_chuoi(so_phut_lam)}','{sql_chuoi(InstrumentID)}','{sql_chuoi(makkn)}','{ngay_dk}') ";
                                         lbl_dv.Text = rows_read.ToString() + " - " + idtt + " - " + tenhh;
-                                        i++;
 
                                         if (loai == "HN")
                                         {
@@ -294,7 +290,7 @@ namespace KIemTraHoSoV6
                         DataTable table_ptth = new DataTable();
                         MyDA_ptth.Fill(table_ptth);
 
-                        if (table_ptth.Rows.Count.ToString() != "0")
+                        if (table_ptth.Rows.Count != 0)
                         {
 
                             int i_st = 0;
@@ -372,7 +368,6 @@ namespace KIemTraHoSoV6
                                     if (manhom != "1" && batloitrung != "")
                                     {
                                         string ins = $"\r\n INSERT INTO {lbl_ID_CPU.Text} (idtt,makcb, ngaychidinh, ngaygiobd, ngaygiokt,sophieu, manv, manvktv, tenhh,madv, mahh,manhom,batloitrung,ngayravien,so_phut_lam,mamay,makhoa,madoituong,ngay_dk) VALUES ('{sql_chuoi(idtt)}','{sql_chuoi(makcb)}','{ngaychidinh}','{ngaygiobd}','{ngaygiokt}','{sql_chuoi(sophieu)}','{sql_chuoi(manv)}','{sql_chuoi(manvktv)}',N'{sql_chuoi(tenhh)}','{sql_chuoi(madv)}','{sql_chuoi(mahh)}','{sql_chuoi(manhom)}','{sql_chuoi(batloitrung)}','{ngayrv}','{sql_chuoi(so_phut_lam)}','{sql_chuoi(InstrumentID)}','{sql_chuoi(makkn)}','{sql_chuoi(madoituong)}','{ngay_dk}') ";
-                                        i++;
                                         if (loai == "HN")
                                         {
                                             lbl_st.Text = "Thực hiên nạp dữ liệu PTTT: " + table_ptth.Rows.Count.ToString() + "/" + i_st.ToString();

@@ -371,7 +371,7 @@ public void KiemTraCuoi()
     }
     public void Download()
     {
-        string exeDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location).ToString();
+        string exeDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
         // Kiểm tra kết nối internet bằng Ping
         Ping pingSender = new Ping();
         // A 200 ms ping gates all downloads. When the host does not reply, the whole step is
@@ -947,18 +947,11 @@ public void KiemTraCuoi()
                     else
                     {
                         string mota;
-                        // Both outcomes show the same status and colour, so the return value only
+                        // Both outcomes show the same status and colour; the return value only
                         // affects what mota contains.
-                        if (Chay_laiCheckin(makcb, out mota))
-                        {
-                            row.Cells["Trạng thái"].Value = "❌ Chưa gửi CHECKIN - " + mota;
-                            row.DefaultCellStyle.BackColor = System.Drawing.Color.MistyRose;
-                        }
-                        else
-                        {
-                            row.Cells["Trạng thái"].Value = "❌ Chưa gửi CHECKIN - " + mota;
-                            row.DefaultCellStyle.BackColor = System.Drawing.Color.MistyRose;
-                        }
+                        Chay_laiCheckin(makcb, out mota);
+                        row.Cells["Trạng thái"].Value = "❌ Chưa gửi CHECKIN - " + mota;
+                        row.DefaultCellStyle.BackColor = System.Drawing.Color.MistyRose;
                     }
                 }
             }

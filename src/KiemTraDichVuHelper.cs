@@ -34,7 +34,7 @@ namespace KIemTraHoSoV6
         // === Hàm chính ===
         public string KiemTraDichVu1(DataGridView dgv)
         {
-            var sb = new System.Text.StringBuilder(); // Để return kết quả
+            var sb = new StringBuilder(); // Để return kết quả
             int rowCount = dgv.RowCount;
 
             // Stops one short of RowCount, so the grid's last row is never checked.
@@ -125,15 +125,15 @@ namespace KIemTraHoSoV6
         // === Hàm chính ===
         public string KiemTraDichVu(DataGridView dgv, string makcb)
         {
-            var sb = new System.Text.StringBuilder();
+            var sb = new StringBuilder();
             int rowCount = dgv.RowCount;
 
             for (int i = 0; i < rowCount - 1; i++)
             {
                 var row = dgv.Rows[i];
 
-                string servicestart = dgv.Rows[i].Cells["ngayth"].Value?.ToString().Trim() ?? "";
-                string serviceend = dgv.Rows[i].Cells["ngaytraKQ"].Value?.ToString().Trim() ?? "";
+                string servicestart = row.Cells["ngayth"].Value?.ToString().Trim() ?? "";
+                string serviceend = row.Cells["ngaytraKQ"].Value?.ToString().Trim() ?? "";
                 string stt = row.Cells["stt"]?.Value?.ToString() ?? "";
                 string sophieu = row.Cells["sophieu"]?.Value?.ToString() ?? "";
                 string tendv = row.Cells["tenbhyt"]?.Value?.ToString() ?? "";
@@ -144,9 +144,9 @@ namespace KIemTraHoSoV6
                 if (mamay130 == "") { mamay130 = row.Cells["mamay3176"]?.Value?.ToString() ?? ""; }
                 string mathanhtoanct = row.Cells["mathanhtoanct"]?.Value?.ToString() ?? "";
                 string ngayXinNghi = row.Cells["NGAY_XIN_NGHI"]?.Value?.ToString() ?? "";
-                string MA_MAY_LAM = dgv.Rows[i].Cells["MA_MAY_LAM"].Value?.ToString().Trim() ?? "";
-                string BAT_BUOC_CO_MAY = dgv.Rows[i].Cells["BAT_BUOC_CO_MAY"].Value?.ToString().Trim() ?? "";
-                string manhom5937 = dgv.Rows[i].Cells["manhom5937"].Value?.ToString().Trim() ?? "";
+                string MA_MAY_LAM = row.Cells["MA_MAY_LAM"].Value?.ToString().Trim() ?? "";
+                string BAT_BUOC_CO_MAY = row.Cells["BAT_BUOC_CO_MAY"].Value?.ToString().Trim() ?? "";
+                string manhom5937 = row.Cells["manhom5937"].Value?.ToString().Trim() ?? "";
                 // Each flag records whether its date parsed; the later checks compare two dates
                 // only when both flags are true.
                 bool coNgayKhopBC = DateTime.TryParse(row.Cells["ngaykhopBC"]?.Value?.ToString(), out DateTime ngayKhopBC);
@@ -163,11 +163,11 @@ namespace KIemTraHoSoV6
                     khungGio = $"{ngayTH:HH:mm dd/MM/yyyy} - {ngayTraKQ:HH:mm dd/MM/yyyy}";
                 }
 //============================================================================
-                string mabschidinh = dgv.Rows[i].Cells["mabschidinh"].Value?.ToString() ?? "";
-                string tenbschidinh = dgv.Rows[i].Cells["bschidinh"].Value?.ToString() ?? "";
+                string mabschidinh = row.Cells["mabschidinh"].Value?.ToString() ?? "";
+                string tenbschidinh = row.Cells["bschidinh"].Value?.ToString() ?? "";
                 if (!string.IsNullOrEmpty(mabschidinh))
                 {
-                    if (DateTime.TryParse(dgv.Rows[i].Cells["ngay"].Value?.ToString(), out DateTime ngaychidinh))
+                    if (coNgayYLenh)
                     {
                         //-----------
                         string dbGD = ChangeDatabase(connectionString, DB_GiamDinh);
@@ -176,13 +176,13 @@ namespace KIemTraHoSoV6
                         string ketQuaBacSiDungPT = KiemTraChiDinhDangPhauThuat(
                                     ID_CPU,
                                     dbGD,
-                                    ngaychidinh,
+                                    ngayYLenh,
                                     mabschidinh,
                                     makcb
                                     );
                         if (!string.IsNullOrEmpty(ketQuaBacSiDungPT))
                         {
-                            sb.AppendLine($"\r\nSTT {stt} | Ngày {ngaychidinh:dd/MM/yyyy HH:mm} | Phiếu {sophieu} | {tendv} → Bác sĩ {tenbschidinh}: chỉ định [{tendv}] {ketQuaBacSiDungPT}");
+                            sb.AppendLine($"\r\nSTT {stt} | Ngày {ngayYLenh:dd/MM/yyyy HH:mm} | Phiếu {sophieu} | {tendv} → Bác sĩ {tenbschidinh}: chỉ định [{tendv}] {ketQuaBacSiDungPT}");
                         }
                         //-----------
                     }
@@ -323,7 +323,7 @@ namespace KIemTraHoSoV6
         // === Hàm chính ===
         public string KiemTraDichVu2(DataGridView dgv)
         {
-            var sb = new System.Text.StringBuilder(); // Để return kết quả
+            var sb = new StringBuilder(); // Để return kết quả
             int rowCount = dgv.RowCount;
 
             for (int i = 0; i < rowCount - 1; i++)
