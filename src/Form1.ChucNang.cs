@@ -552,7 +552,6 @@ namespace KIemTraHoSoV6
         public void Nap_DienBien(string makcb_db)
         {
 
-            // Public so the save handler can refresh the grid after an update.
             string query = "SELECT * FROM dienbien WHERE makcb = @makcb";
 
             using (SqlConnection conn = new SqlConnection(connectstringHIS))

@@ -35,7 +35,6 @@ ORDER BY b1.ngaylam ";
 
             using (SqlConnection conn = new SqlConnection(connectionString))
             using (SqlCommand cmd = new SqlCommand(query, conn))
-            // ✅ SqlDataAdapter đặt ở đây
             using (SqlDataAdapter adapter = new SqlDataAdapter(cmd))
             {
                 // chạy từ 00:00:00 → 23:59:59.999
@@ -53,7 +52,6 @@ ORDER BY b1.ngaylam ";
 
                 conn.Open();
 
-                // ✅ Fill nằm TRONG using, trước khi SqlConnection đóng
                 adapter.Fill(dt);
             }
 
