@@ -479,6 +479,8 @@ public void KiemTraCuoi()
 
     private void AnTab(TabPage tab)
     {
+        if (tabControlXemLoi.SelectedTab == tab)
+            tabControlXemLoi.SelectedTab = tabPageThongtin;
         tabControlXemLoi.TabPages.Remove(tab);
     }
 

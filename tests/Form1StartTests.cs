@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -36,6 +37,34 @@ namespace KiemTraHoSoV6.Tests
                 Assert.True(h.PumpUntil(() => Application.OpenForms.Cast<Form>().Any(f => f.Text == "Nạp tiền"), 5000));
             }
         }
+
+        [Fact]
+        public void RightClickOnTheSelectedTabTitle_WithTheFocusInside_HidesTheTab()
+        {
+            using (var h = new FormHarness())
+            {
+                TabControl tabs = h.Get<TabControl>("tabControlXemLoi");
+                TabPage icd = h.Get<TabPage>("tabPage_ICD");
+                h.Get<ToolStripMenuItem>("suaMaBenhICDToolStripMenuItem").PerformClick();
+                h.Form.Activate();
+                TextBox maKcb = h.Get<TextBox>("txt_makcb_ICD");
+                Assert.True(h.PumpUntil(() => maKcb.Focus() && maKcb.Focused, 2000));
+
+                Point title = Center(tabs.GetTabRect(tabs.TabPages.IndexOf(icd)));
+                h.Call("tabControlXemLoi_MouseDown", tabs, new MouseEventArgs(MouseButtons.Right, 1, title.X, title.Y, 0));
+                h.Pump(200);
+                Assert.DoesNotContain(icd, tabs.TabPages.Cast<TabPage>());
+                Assert.False(h.Form.IsDisposed);
+                Assert.Same(tabs.TabPages[tabs.SelectedIndex], tabs.SelectedTab);
+
+                TabPage thongTin = h.Get<TabPage>("tabPageThongtin");
+                title = Center(tabs.GetTabRect(tabs.TabPages.IndexOf(thongTin)));
+                h.Call("tabControlXemLoi_MouseDown", tabs, new MouseEventArgs(MouseButtons.Right, 1, title.X, title.Y, 0));
+                Assert.Contains(thongTin, tabs.TabPages.Cast<TabPage>());
+            }
+        }
+
+        static Point Center(Rectangle r) => new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
 
         [Fact]
         public void VersionCheck_TellsWhenTheUpdateServerHasANewerVersion()
