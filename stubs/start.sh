@@ -17,7 +17,9 @@ listening() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
 start_http() {
   local name=$1 port=$2; shift 2
   local pid=/tmp/kiemtra-$name-$port.pid log=/tmp/kiemtra-$name-$port.log
-  if [ -n "$FRESH" ] && [ -f "$pid" ]; then kill "$(cat "$pid")" 2>/dev/null || true; rm -f "$pid"; sleep 0.5; fi
+  if [ -n "$FRESH" ] && [ -f "$pid" ]; then  # only its own stand-in: after a restart the PID may be another's
+    grep -qs "$name/server.py" "/proc/$(cat "$pid")/cmdline" && kill "$(cat "$pid")" 2>/dev/null || true; rm -f "$pid"; sleep 0.5
+  fi
   [ -n "$FRESH" ] && rm -f "/tmp/kiemtra-$name-$port.json"
   listening "$port" && return 0
   nohup "$@" >"$log" 2>&1 &

@@ -13,12 +13,14 @@ PGDATA=/tmp/kiemtra-pg
 PGPORT=54329
 as_pg() { if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else "$@"; fi; }
 
-# (1) PostgreSQL
-if ! as_pg "$PGBIN/pg_ctl" -D "$PGDATA" status >/dev/null 2>&1; then
+# (1) PostgreSQL; when it does not answer, the lock files of a server that is gone are removed first
+#     (a /tmp kept across a restart keeps them, and their PID may belong to another process by then)
+if ! "$PGBIN/pg_isready" -q -h /tmp -p "$PGPORT"; then
   if [ ! -f "$PGDATA/PG_VERSION" ]; then
     mkdir -p "$PGDATA"; chown postgres: "$PGDATA" 2>/dev/null || true
     as_pg "$PGBIN/initdb" -D "$PGDATA" -U postgres --auth=trust -E UTF8 --locale=C.UTF-8 >/dev/null
   fi
+  rm -f "$PGDATA/postmaster.pid" "/tmp/.s.PGSQL.$PGPORT.lock"
   as_pg "$PGBIN/pg_ctl" -D "$PGDATA" -l "$PGDATA/server.log" -w -t 60 start \
     -o "-p $PGPORT -k /tmp -c listen_addresses=127.0.0.1" >/dev/null
 fi

@@ -5,7 +5,8 @@ PORT=${1:?usage: stop.sh PORT}
 PIDFILE=/tmp/kiemtra-sqlserver-$PORT.pid
 [ -f "$PIDFILE" ] || exit 0
 PID=$(cat "$PIDFILE")
-if kill "$PID" 2>/dev/null; then
+# a PID file kept across a restart may name another process by then
+if grep -qs SqlServerStandIn "/proc/$PID/cmdline" && kill "$PID" 2>/dev/null; then
   for _ in $(seq 50); do kill -0 "$PID" 2>/dev/null || break; sleep 0.1; done
 fi
 rm -f "$PIDFILE"
